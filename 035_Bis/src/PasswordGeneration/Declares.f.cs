@@ -42,16 +42,14 @@ namespace PasswordGeneration
         byte[] single = null;
         byte[] numArray = new byte[o];
         // Rejection bound for the modulo below: bytes above limit are redrawn so that value %
-        // length favours no index. With the 320-character pool, 256 % 320 is 256, so limit is -1
-        // and every byte is rejected.
-        int limit = (int) byte.MaxValue - 256 % PasswordGenerator.GetLength((object) str5);
+        // length favours no index. A pool longer than 256 characters needs no rejection.
+        int limit = (int) byte.MaxValue - 256 % Math.Min(256, PasswordGenerator.GetLength((object) str5));
         PasswordGenerator.FillRandomBytes((object) cryptoServiceProvider, (object) numArray);
         char[] chArray1 = new char[o];
         for (int index = 0; index < o; ++index)
         {
           byte value = numArray[index];
-          // Only a redrawn byte that is no greater than limit ends this loop; if limit is
-          // negative, no byte ever qualifies and the loop never ends.
+          // Only a redrawn byte that is no greater than limit ends this loop.
           while ((int) value > limit)
           {
             if (single == null)

@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Forms;
+
+namespace dbmain
+{
+    /// <summary>
+    /// The program's main window: its menu reaches the screens, and the page panel shows the page
+    /// that is open.
+    /// </summary>
+    public class MainWindow : Form
+    {
+        protected readonly MenuStrip menu = new MenuStrip();
+        protected readonly ToolStripMenuItem fileMenu = new ToolStripMenuItem("&File");
+        protected readonly Panel pagePanel = new Panel { Dock = DockStyle.Fill };
+
+        public MainWindow()
+        {
+            Text = "DBMain";
+            Width = 1000;
+            Height = 700;
+            fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
+            menu.Items.Add(fileMenu);
+            Controls.Add(pagePanel);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+    }
+}
