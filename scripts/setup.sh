@@ -6,3 +6,10 @@ if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
 export MONO_IOMAP=all
+
+# The ACE pages' SQL names the same tables in different letter cases, as SQL Server allows:
+# MariaDB compares table names without case.
+if [ ! -f /etc/mysql/mariadb.conf.d/61-ace.cnf ]; then
+  printf '[mariadbd]\nlower_case_table_names=1\n' > /etc/mysql/mariadb.conf.d/61-ace.cnf
+  service mariadb restart >/dev/null 2>&1 || true
+fi

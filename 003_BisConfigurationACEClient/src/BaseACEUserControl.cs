@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Bis.WinCore.Interface;
+using Zentavio.WinCore.Interface;
 
 namespace Bis.Configuration.ACE.Client
 {

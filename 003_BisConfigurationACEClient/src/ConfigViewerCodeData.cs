@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Bis.WinCore.Interface;
+using Zentavio.WinCore.Interface;
 using Bis.Configuration.ACE.Shared;
 
 namespace Bis.Configuration.ACE.Client
@@ -101,7 +101,7 @@ namespace Bis.Configuration.ACE.Client
             // A failed save shows an error and returns false, so the host keeps the edits.
             if (!controlCodeData.Save())
             {
-                System.Windows.Forms.MessageBox.Show(Properties.Resources.ERR_ON_SAVE, Properties.Resources.ERR_MSGBOX_TITLE);
+                System.Windows.Forms.MessageBox.Show(string.Format(Properties.Resources.ERR_ON_SAVE, creationContext.AppItemShortName), Properties.Resources.ERR_MSGBOX_TITLE);
                 return false;
             }
             return true;

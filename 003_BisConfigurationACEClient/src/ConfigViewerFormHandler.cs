@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Bis.WinCore.Interface;
+using Zentavio.WinCore.Interface;
 
 namespace Bis.Configuration.ACE.Client
 {
@@ -83,14 +83,14 @@ namespace Bis.Configuration.ACE.Client
 
         public override bool ValidateChanges()
         {
-            return controlFormHandler.Validate();
+            return controlFormHandler.ValidateChanges();
         }
 
         public override bool SaveChanges()
         {
             if (!controlFormHandler.Save())
             {
-                MessageBox.Show(Properties.Resources.ERR_ON_SAVE, Properties.Resources.ERR_MSGBOX_TITLE);
+                MessageBox.Show(string.Format(Properties.Resources.ERR_ON_SAVE, creationContext.AppItemShortName), Properties.Resources.ERR_MSGBOX_TITLE);
                 return false;
             }
             return true;

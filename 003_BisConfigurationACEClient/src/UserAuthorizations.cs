@@ -229,7 +229,7 @@ namespace Bis.Configuration.ACE.Client
 				strFilter = "appitems.shortname = 'CfgBrwsItems'";
 				m_aceItfs.DBConnect.LoadTable(dtItems, "appitems", "orderNo", strFilter);
 				if (dtItems.Rows.Count == 0)
-					throw new Exception(string.Format(Properties.Resources.ERR_CONFIGBROWSERAPPITEM_NOT_FOUND, "CfgBrwsItems"));
+					throw new Exception(string.Format(Properties.Resources.ERR_CONFIGBROWSERAPPITEM_NOT_FOUND, "CfgBrwsItems", "appitems"));
 				// The root's orderNo is the lower bound for the items loaded below.
 				m_strParentOrderNo = dtItems.Rows[0]["orderNo"].ToString();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace Bis.Configuration
 {
@@ -23,6 +24,103 @@ namespace Bis.Configuration
     {
         IConfigurator GetConfigurator(ConfiguratorID id);
     }
+
+    /// <summary>
+    /// The host that shows configuration viewers: its services (the signed-in operator among them)
+    /// and the configuration.
+    /// </summary>
+    public interface IConfigurationViewerHost : IServiceProvider
+    {
+        IConfiguration Configuration { get; }
+    }
+
+    /// <summary>
+    /// A page of the platform: initialized once with its host, activated and deactivated as the
+    /// user comes and goes, and shown through its control.
+    /// </summary>
+    public interface IConfigurationViewer
+    {
+        void Initialize(IConfigurationViewerHost host);
+        void Deinitialize();
+        void Activate(object context);
+        void Deactivate();
+        Control Control { get; }
+    }
+
+    public interface ITransactionProtocol
+    {
+        bool HasChanges { get; }
+    }
+
+    /// <summary>
+    /// A party of the platform's transaction that checks, saves and discards its own changes.
+    /// </summary>
+    public interface IActiveTransactionProtocol : ITransactionProtocol
+    {
+        bool ValidateChanges();
+        bool SaveChanges();
+        void DiscardChanges();
+    }
+
+    public interface IActiveTransactionConfigurationViewer : IConfigurationViewer, IActiveTransactionProtocol
+    {
+    }
+
+    /// <summary>
+    /// Thrown by a viewer that can't be shown; the host tells the operator why.
+    /// </summary>
+    public class ConfigurationViewerException : Exception
+    {
+        /// <summary>
+        /// Viewers name the same reasons under two sets of names.
+        /// </summary>
+        public enum ReasonOfFailure
+        {
+            ConnectionFailure,
+            UnauthorizedAccess,
+            OtherFailure,
+            RemoteHost = ConnectionFailure,
+            NotAuthorized = UnauthorizedAccess,
+            Misc = OtherFailure
+        }
+
+        public ConfigurationViewerException(ReasonOfFailure reason)
+            : base(reason.ToString())
+        {
+            Reason = reason;
+        }
+
+        public ReasonOfFailure Reason { get; }
+    }
+
+    /// <summary>
+    /// The signed-in operator's credentials.
+    /// </summary>
+    public sealed class Credentials
+    {
+        public Credentials(string id)
+        {
+            Id = id;
+        }
+
+        public string Id { get; }
+    }
+
+    /// <summary>
+    /// The host's service that names the signed-in operator.
+    /// </summary>
+    public interface IAuthenticationInfoService
+    {
+        Credentials Credentials { get; }
+    }
+}
+
+namespace Bis.Configuration.Client
+{
+}
+
+namespace Bis.Configuration.Platform.Client
+{
 }
 
 namespace Bis.Configuration.Platform.Shared.Interface

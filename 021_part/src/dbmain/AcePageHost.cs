@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.Windows.Forms;
+using Bis.Configuration;
+using Bis.Configuration.ACE.Client;
+using Bis.Configuration.ACE.Shared;
+using Ixdalin.Ace.Dialog.Framework.Controls;
+
+namespace dbmain
+{
+    /// <summary>
+    /// A page of the ACE configuration: its title in the list, its app item (its name in the
+    /// rights tables) and how its viewer is made.
+    /// </summary>
+    public class AcePage
+    {
+        public AcePage(string title, string appItem, Func<ACEViewerCreationContext, IConfigurationViewer> createViewer)
+        {
+            Title = title;
+            AppItem = appItem;
+            CreateViewer = createViewer;
+        }
+
+        public string Title { get; }
+
+        public string AppItem { get; }
+
+        public Func<ACEViewerCreationContext, IConfigurationViewer> CreateViewer { get; }
+
+        public override string ToString()
+        {
+            return Title;
+        }
+    }
+
+    /// <summary>
+    /// The ACE configuration in the main window, doing the configuration platform's part: it lists
+    /// the pages, creates each page's viewer with its ACEViewerCreationContext, initializes it with
+    /// this host (whose services name the signed-in operator: the one of the "Operator" setting),
+    /// activates it and shows its control; Save and Discard drive the viewer's changes, and leaving
+    /// a page with changes asks first.
+    /// </summary>
+    public class AcePageHost : UserControl, IConfigurationViewerHost, IConfiguration, IConfigurator, IAuthenticationInfoService
+    {
+        /// <summary>
+        /// The configurator that the ACE viewers belong to.
+        /// </summary>
+        public static readonly ConfiguratorID AceConfiguratorId = new ConfiguratorID();
+
+        /// <summary>
+        /// The pages in the list, in their order. A page of another part joins with one line here.
+        /// </summary>
+        public static readonly List<AcePage> Pages = new List<AcePage>
+        {
+            new AcePage("Card code data", UserControlCodeData.APPITEM_NAME, c => new ConfigViewerCodeData(c)),
+            new AcePage("PIN code", UserControlPinCode.APPITEM_NAME,
+                c => new DialogModuleViewer(c, a => new UserControlPinCode(a), m => ((UserControlPinCode)m).Discard())),
+            new AcePage("Badge forms", "FormsHandling", c => new ConfigViewerFormHandler(c)),
+        };
+
+        private readonly ListBox pageList = new ListBox { Dock = DockStyle.Left, Width = 200, IntegralHeight = false };
+        private readonly Panel pageArea = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+        private readonly Label message = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+        private readonly Button saveButton = new Button { Text = "&Save", Width = 90 };
+        private readonly Button discardButton = new Button { Text = "&Discard", Width = 90 };
+        private readonly Dictionary<AcePage, IConfigurationViewer> viewers = new Dictionary<AcePage, IConfigurationViewer>();
+        private AcePage current;
+        private IConfigurationViewer currentViewer;
+
+        public AcePageHost()
+        {
+            Dock = DockStyle.Fill;
+            Credentials = new Credentials(ConfigurationManager.AppSettings["Operator"]);
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(discardButton);
+            buttons.Controls.Add(saveButton);
+            buttons.Controls.Add(new Label { Text = "Operator: " + Credentials.Id, AutoSize = true, Padding = new Padding(0, 8, 20, 0) });
+            Controls.Add(pageArea);
+            Controls.Add(buttons);
+            Controls.Add(pageList);
+            pageList.Items.AddRange(Pages.ToArray());
+            pageList.SelectedIndexChanged += (s, e) => Open(pageList.SelectedItem as AcePage);
+            saveButton.Click += (s, e) => Save();
+            discardButton.Click += (s, e) => Discard();
+            EnableButtons();
+        }
+
+        public Credentials Credentials { get; }
+
+        public IConfiguration Configuration
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The viewer shown now; none when no page is open or it was refused.
+        /// </summary>
+        public IConfigurationViewer CurrentViewer
+        {
+            get { return currentViewer; }
+        }
+
+        public IConfigurator GetConfigurator(ConfiguratorID id)
+        {
+            return this;
+        }
+
+        object IServiceProvider.GetService(Type serviceType)
+        {
+            return serviceType.IsInstanceOfType(this) ? this : null;
+        }
+
+        /// <summary>
+        /// Shows the page: leaves the open one first (asking when it has changes), then
+        /// initializes the page's viewer on its first showing and activates it. A viewer that
+        /// refuses (no right, no connection) is told to the operator and made again next time.
+        /// </summary>
+        public bool Open(AcePage page)
+        {
+            if (page == current)
+            {
+                return true;
+            }
+            if (!Leave())
+            {
+                pageList.SelectedItem = current;
+                return false;
+            }
+            current = page;
+            pageList.SelectedItem = page;
+            if (page == null)
+            {
+                return true;
+            }
+            try
+            {
+                IConfigurationViewer viewer;
+                if (!viewers.TryGetValue(page, out viewer))
+                {
+                    viewer = page.CreateViewer(new ACEViewerCreationContext(AceConfiguratorId, page.AppItem));
+                    viewer.Initialize(this);
+                    viewers[page] = viewer;
+                }
+                viewer.Activate(null);
+                currentViewer = viewer;
+                viewer.Control.Dock = DockStyle.None;
+                pageArea.Controls.Add(viewer.Control);
+            }
+            catch (ConfigurationViewerException ex)
+            {
+                ShowMessage(ex.Reason == ConfigurationViewerException.ReasonOfFailure.UnauthorizedAccess
+                    ? string.Format("The operator {0} has no right to the page {1}.", Credentials.Id, page.Title)
+                    : string.Format("The page {0} can't be shown ({1}).", page.Title, ex.Reason));
+            }
+            EnableButtons();
+            return true;
+        }
+
+        /// <summary>
+        /// Leaves the open page: with changes, the operator saves, discards or stays.
+        /// </summary>
+        public bool Leave()
+        {
+            ITransactionProtocol changes = currentViewer as ITransactionProtocol;
+            if (changes != null && changes.HasChanges)
+            {
+                DialogResult answer = MessageBox.Show(
+                    string.Format("Save the changes of the page {0}?", current.Title), "ACE configuration",
+                    MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if (answer == DialogResult.Cancel || (answer == DialogResult.Yes && !Save()))
+                {
+                    return false;
+                }
+                if (answer == DialogResult.No)
+                {
+                    Discard();
+                }
+            }
+            if (currentViewer != null)
+            {
+                currentViewer.Deactivate();
+            }
+            currentViewer = null;
+            pageArea.Controls.Clear();
+            return true;
+        }
+
+        public bool Save()
+        {
+            IActiveTransactionProtocol transaction = currentViewer as IActiveTransactionProtocol;
+            return transaction == null || (transaction.ValidateChanges() && transaction.SaveChanges());
+        }
+
+        public void Discard()
+        {
+            IActiveTransactionProtocol transaction = currentViewer as IActiveTransactionProtocol;
+            if (transaction != null)
+            {
+                transaction.DiscardChanges();
+            }
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            Form form = FindForm();
+            if (form != null)
+            {
+                form.FormClosing -= OnFormClosing;
+                form.FormClosing += OnFormClosing;
+            }
+        }
+
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!Leave())
+            {
+                e.Cancel = true;
+                return;
+            }
+            current = null;
+            foreach (IConfigurationViewer viewer in viewers.Values)
+            {
+                viewer.Deinitialize();
+            }
+            viewers.Clear();
+        }
+
+        private void ShowMessage(string text)
+        {
+            message.Text = text;
+            pageArea.Controls.Add(message);
+        }
+
+        private void EnableButtons()
+        {
+            saveButton.Enabled = discardButton.Enabled = currentViewer is IActiveTransactionProtocol;
+        }
+    }
+
+    /// <summary>
+    /// A page of the dialog framework (DialogModule) as a viewer, doing what the native module
+    /// that hosted it did: checks the operator's right to the page's app item, makes and
+    /// initializes the page once, activates and deactivates it, drives its changes and terminates
+    /// it at the end.
+    /// </summary>
+    public class DialogModuleViewer : IActiveTransactionConfigurationViewer
+    {
+        private readonly ACEViewerCreationContext creationContext;
+        private readonly Func<UserAuthorizations, DialogModule> create;
+        private readonly Action<DialogModule> discard;
+        private DialogModule module;
+
+        public DialogModuleViewer(ACEViewerCreationContext creationContext, Func<UserAuthorizations, DialogModule> create, Action<DialogModule> discard)
+        {
+            this.creationContext = creationContext;
+            this.create = create;
+            this.discard = discard;
+        }
+
+        public Control Control
+        {
+            get { return module; }
+        }
+
+        public bool HasChanges
+        {
+            get { return module.HasChanges(); }
+        }
+
+        public void Initialize(IConfigurationViewerHost host)
+        {
+            IAuthenticationInfoService auth = (IAuthenticationInfoService)host.GetService(typeof(IAuthenticationInfoService));
+            ACEInterfaces.OperatorName = auth.Credentials.Id;
+            if (!new ACEInterfaces().CanConnectToSpc())
+            {
+                throw new ConfigurationViewerException(ConfigurationViewerException.ReasonOfFailure.ConnectionFailure);
+            }
+            UserAuthorizations authorizations = new UserAuthorizations(creationContext.AppItemShortName);
+            if (!authorizations.IsAuthorized())
+            {
+                throw new ConfigurationViewerException(ConfigurationViewerException.ReasonOfFailure.UnauthorizedAccess);
+            }
+            module = create(authorizations);
+            if (!module.Initialize())
+            {
+                throw new ConfigurationViewerException(ConfigurationViewerException.ReasonOfFailure.OtherFailure);
+            }
+        }
+
+        public void Deinitialize()
+        {
+            module.Terminate();
+        }
+
+        public void Activate(object context)
+        {
+            module.Activate();
+        }
+
+        public void Deactivate()
+        {
+            module.Deactivate();
+        }
+
+        public bool ValidateChanges()
+        {
+            return module.ValidateChanges();
+        }
+
+        public bool SaveChanges()
+        {
+            return module.Save();
+        }
+
+        public void DiscardChanges()
+        {
+            discard(module);
+        }
+    }
+}
