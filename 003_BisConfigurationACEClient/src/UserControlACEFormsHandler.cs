@@ -266,10 +266,13 @@ namespace Bis.Configuration.ACE.Client
         }
         this.bindingSource.DataSource = m_dtBadgeForms;
         this.dataGridViewBadgeForms.DataSource = bindingSource;
-        this.CreateComboBoxColumn();
-        // The client combo column goes in at position 1. It is bound to Clientid and shows the
-        // client NAME in place of the raw id column, which is hidden below.
-        this.dataGridViewBadgeForms.Columns.Insert(1, this.comboboxColumn);
+        // The client combo column goes in at position 1, once. It is bound to Clientid and shows
+        // the client NAME in place of the raw id column, which is hidden below.
+        if (this.comboboxColumn == null)
+        {
+          this.CreateComboBoxColumn();
+          this.dataGridViewBadgeForms.Columns.Insert(1, this.comboboxColumn);
+        }
         this.dataGridViewBadgeForms.Columns["Client"].HeaderText = Properties.Resources.STR_COL_HEADER_CLIENT;
         this.dataGridViewBadgeForms.Columns["Filename"].HeaderText = Properties.Resources.STR_COL_HEADER_FILENAME;
         // This must run after the grid is bound and before AcceptChanges, so that the shortened
@@ -307,8 +310,8 @@ namespace Bis.Configuration.ACE.Client
         this.dataGridViewBadgeForms.Columns["dateupdated"].Visible = false;
         this.dataGridViewBadgeForms.Columns["dar"].Visible = false;
         this.dataGridViewBadgeForms.Columns["reviser"].Visible = false;
-        this.dataGridViewBadgeForms.Columns["clientid"].Visible = false;
-        this.dataGridViewBadgeForms.Columns["FileName"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+        this.dataGridViewBadgeForms.Columns["Clientid"].Visible = false;
+        this.dataGridViewBadgeForms.Columns["Filename"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         this.dataGridViewBadgeForms.Update();
      }
 

@@ -114,7 +114,8 @@ namespace dbmain
 
         /// <summary>
         /// Shows the page: leaves the open one first (asking when it has changes), then
-        /// initializes the page's viewer on its first showing and activates it. A viewer that
+        /// initializes the page's viewer on its first showing, puts its control in the page area
+        /// (so that the control's bindings have their context) and activates it. A viewer that
         /// refuses (no right, no connection) is told to the operator and made again next time.
         /// </summary>
         public bool Open(AcePage page)
@@ -143,16 +144,17 @@ namespace dbmain
                     viewer.Initialize(this);
                     viewers[page] = viewer;
                 }
-                viewer.Activate(null);
-                currentViewer = viewer;
-                viewer.Control.Dock = DockStyle.None;
                 pageArea.Controls.Add(viewer.Control);
+                currentViewer = viewer;
+                viewer.Activate(null);
             }
-            catch (ConfigurationViewerException ex)
+            catch (Exception ex)
             {
-                ShowMessage(ex.Reason == ConfigurationViewerException.ReasonOfFailure.UnauthorizedAccess
+                currentViewer = null;
+                pageArea.Controls.Clear();
+                ShowMessage((ex as ConfigurationViewerException)?.Reason == ConfigurationViewerException.ReasonOfFailure.UnauthorizedAccess
                     ? string.Format("The operator {0} has no right to the page {1}.", Credentials.Id, page.Title)
-                    : string.Format("The page {0} can't be shown ({1}).", page.Title, ex.Reason));
+                    : string.Format("The page {0} can't be shown: {1}", page.Title, ex.Message));
             }
             EnableButtons();
             return true;
