@@ -53,7 +53,7 @@ namespace BisBase.Core
                 {
                     caption = CheckGetStringValue(obj["Caption"]);
                     version = CheckGetStringValue(obj["Version"]);
-                    osArch = CheckGetStringValue(obj["CSDVersion"]);
+                    osArch = CheckGetStringValue(obj["OSArchitecture"]);
                     spMajor = CheckGetStringValue(obj["ServicePackMajorVersion"]);
                     spMinor = CheckGetStringValue(obj["ServicePackMinorVersion"]);
                     suitMask = CheckGetStringValue(obj["SuiteMask"]);

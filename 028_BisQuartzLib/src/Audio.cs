@@ -85,8 +85,8 @@ namespace Bis.QuartzLib
         /// </summary>
         public void Close()
         {
-            // Only drops the reference; the graph is not stopped here, so call Stop first if
-            // playback must end.
+            // Stops the graph before dropping it, so no sound goes on after Close.
+            Stop();
             audioMgr = null;
         }
 

@@ -10,6 +10,8 @@ namespace dbmain
     {
         public static void Main(string[] args)
         {
+            // Logging as DBMain.exe.config sets it up: log4net events reach BisLogger.
+            log4net.Config.XmlConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainWindow());

@@ -1,0 +1,9 @@
+namespace OpcServerFramework
+{
+    /// <summary>
+    /// The state an event reports for its source.
+    /// </summary>
+    public enum BisState
+    {
+    }
+}
