@@ -105,7 +105,7 @@ namespace Infragistics.WebUI.WebCombo
 		/// </summary>
 		[LocalizedDescription("LD_ExpandEffects_P_ShadowColor")]
 		[NotifyParentProperty(true)]
-		[DefaultValue("")]
+		[DefaultValue(typeof(Color), "LightGray")]
 		public Color ShadowColor
 		{
 			get

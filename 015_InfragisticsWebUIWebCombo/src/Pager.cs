@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.WebCombo
 						base.AllowPaging = value;
 						// Tells the designer that EnableXmlHTTP changed, so the changed setting is
 						// persisted to markup.
-						Combo.RaiseComponentChanged(TypeDescriptor.GetProperties(this)["EnableXmlHTTP"], false, true);
+						Combo.RaiseComponentChanged(TypeDescriptor.GetProperties(Combo)["EnableXmlHTTP"], false, true);
 					}
 
 					// When the user declines, nothing is changed and the stored paging value stays
@@ -113,7 +113,7 @@ namespace Infragistics.WebUI.WebCombo
 					Combo.ComboTypeAhead = TypeAhead.Extended;
 					// Reports the type-ahead change to the designer with its old and new values so
 					// that it is persisted.
-					Combo.RaiseComponentChanged(TypeDescriptor.GetProperties(this)["ComboTypeAhead"], Infragistics.WebUI.WebCombo.TypeAhead.Suggest, Infragistics.WebUI.WebCombo.TypeAhead.Extended);
+					Combo.RaiseComponentChanged(TypeDescriptor.GetProperties(Combo)["ComboTypeAhead"], Infragistics.WebUI.WebCombo.TypeAhead.Suggest, Infragistics.WebUI.WebCombo.TypeAhead.Extended);
 				}
 
 			}
