@@ -19,6 +19,7 @@ namespace Infragistics.WebUI.WebCombo
 		internal RenderProps rp;
 
 		private Pager pager;
+		private DropDownLayout dropDownLayout;
 
 		/// <summary>
 		/// Form values posted back for this combo, by name.
@@ -28,6 +29,7 @@ namespace Infragistics.WebUI.WebCombo
 		public WebCombo()
 		{
 			rp = new RenderProps(this);
+			dropDownLayout = new DropDownLayout(rp);
 			pager = new Pager();
 			pager.Combo = this;
 		}
@@ -67,6 +69,14 @@ namespace Infragistics.WebUI.WebCombo
 		public Pager Pager
 		{
 			get { return pager; }
+		}
+
+		/// <summary>
+		/// The look and behaviour of the grid shown in the dropdown.
+		/// </summary>
+		public DropDownLayout DropDownLayout
+		{
+			get { return dropDownLayout; }
 		}
 
 		/// <summary>

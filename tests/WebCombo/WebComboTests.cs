@@ -59,7 +59,7 @@ namespace Tests.WebCombo
         public void LayoutReadsAndWritesTheGridsDisplayLayout()
         {
             var combo = new Infragistics.WebUI.WebCombo.WebCombo();
-            var layout = new DropDownLayout(combo.rp);
+            var layout = combo.DropDownLayout;
             var grid = DesignerProxy.WebCombo.GetGrid(combo).DisplayLayout;
 
             layout.XmlLoadOnDemandType = ComboLoadOnDemandType.Accumulative;
