@@ -2,7 +2,22 @@
 need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v mariadbd >/dev/null || [ -x /usr/sbin/mariadbd ] || need+=(mariadb-server)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
 export MONO_IOMAP=all
+
+# MariaDB stands in for SQL Server: MSSQL mode (so [name] quoting works), started where it is not
+# running, with the login that the program's settings (DBMain/App.config) name.
+if [ ! -f /etc/mysql/mariadb.conf.d/60-dbmain.cnf ]; then
+  printf '[mariadbd]\nsql_mode=MSSQL\n' > /etc/mysql/mariadb.conf.d/60-dbmain.cnf
+fi
+if ! mariadb-admin ping --silent >/dev/null 2>&1; then
+  service mariadb start >/dev/null
+fi
+dbsetting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" DBMain/App.config; }
+mariadb -e "SET GLOBAL sql_mode = 'MSSQL';
+  CREATE USER IF NOT EXISTS '$(dbsetting DatabaseLogin)'@'%' IDENTIFIED BY '$(dbsetting DatabasePassword)';
+  ALTER USER '$(dbsetting DatabaseLogin)'@'%' IDENTIFIED BY '$(dbsetting DatabasePassword)';
+  GRANT ALL PRIVILEGES ON *.* TO '$(dbsetting DatabaseLogin)'@'%';"
