@@ -91,7 +91,9 @@ namespace Bis.Core
                 {
                     string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs");
                     Directory.CreateDirectory(folder);
-                    writer = new StreamWriter(Path.Combine(folder, name + ".log"), true) { AutoFlush = true };
+                    // Other programs may write to the same log at the same time.
+                    FileStream file = new FileStream(Path.Combine(folder, name + ".log"), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                    writer = new StreamWriter(file) { AutoFlush = true };
                 }
                 writer.WriteLine("{0:yyyy-MM-dd HH:mm:ss.fff} {1,-7} {2}", DateTime.Now, kind, text);
             }
