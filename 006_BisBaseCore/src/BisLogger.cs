@@ -55,9 +55,10 @@ namespace Bis.Core
     /// </summary>
     public class SimpleLogger
     {
-        public static readonly SimpleLogger Instance = new SimpleLogger();
-
         private static readonly string DefaultName = (Assembly.GetEntryAssembly() ?? typeof(SimpleLogger).Assembly).GetName().Name;
+
+        // After DefaultName, which the new instance reads.
+        public static readonly SimpleLogger Instance = new SimpleLogger();
 
         private readonly object sync = new object();
         private string name = DefaultName;

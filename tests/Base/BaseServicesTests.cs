@@ -29,12 +29,13 @@ namespace Tests.Base
         {
             log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBMain.exe.config")));
             string mark = Guid.NewGuid().ToString("N");
-            var log = Logger.GetLogger("Tests-base");
+            var log = Logger.GetLogger();
             log.Info("info " + mark);
             log.Debug("debug " + mark);
             log4net.LogManager.GetLogger(typeof(LoggingTests)).Error("error " + mark);
 
-            string text = ReadLog("Tests-base");
+            // With no name given, the log is named after the program.
+            string text = ReadLog((System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BisLogger).Assembly).GetName().Name);
             Assert.Matches(@"Normal +DBMain: info " + mark, text);
             Assert.Matches(@"Error +Tests.Base.LoggingTests: error " + mark, text);
             Assert.DoesNotContain("debug " + mark, text);
