@@ -79,6 +79,28 @@ namespace DLGMGRAXLib
         [DispId(11)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void OnMgtOPCServerResponse([In][MarshalAs(UnmanagedType.IDispatch)] object pIDispatch);
+
+        [DispId(12)]
+        public virtual extern bool NoInitialize
+        {
+            [DispId(12)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [DispId(12)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+
+        [DispId(13)]
+        public virtual extern bool NoInstall
+        {
+            [DispId(13)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [DispId(13)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
     }
 
     /// <summary>
@@ -142,6 +164,24 @@ namespace DLGMGRAXLib
         [DispId(11)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnMgtOPCServerResponse([In][MarshalAs(UnmanagedType.IDispatch)] object pIDispatch);
+
+        [DispId(12)]
+        bool NoInitialize
+        {
+            [DispId(12)]
+            get;
+            [DispId(12)]
+            set;
+        }
+
+        [DispId(13)]
+        bool NoInstall
+        {
+            [DispId(13)]
+            get;
+            [DispId(13)]
+            set;
+        }
     }
 
     [ClassInterface(ClassInterfaceType.None)]

@@ -33,7 +33,7 @@ namespace DLGMGRAXLib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             // Cleanup has already run, so the finalizer is skipped.
             GC.SuppressFinalize(this);
         }

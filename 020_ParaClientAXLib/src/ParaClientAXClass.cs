@@ -176,5 +176,12 @@ namespace ParaClientAXLib
         /// </summary>
         [DispId(0x3e), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern bool AddOffsetToAllLSNAddresses([In, MarshalAs(UnmanagedType.BStr)] string LSNConnectionName, [In] int offset);
+        public virtual extern event _DParaClientAXEvents_DivisionChangedEventHandler DivisionChanged;
+        public virtual extern event _DParaClientAXEvents_ServerDeletedEventHandler ServerDeleted;
+        public virtual extern event _DParaClientAXEvents_ServerChangedEventHandler ServerChanged;
+        public virtual extern event _DParaClientAXEvents_LicenseChangedEventHandler LicenseChanged;
+        public virtual extern event _DParaClientAXEvents_ServerCreatedEventHandler ServerCreated;
+        public virtual extern event _DParaClientAXEvents_ProgressEventEventHandler ProgressEvent;
+        public virtual extern event _DParaClientAXEvents_AuditResultEventEventHandler AuditResultEvent;
     }
 }

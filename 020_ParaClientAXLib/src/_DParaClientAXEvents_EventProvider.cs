@@ -483,7 +483,7 @@ namespace ParaClientAXLib
         {
             // Runs the finalization cleanup now, then suppresses the finalizer so it does not run
             // again for this object.
-            Finalize();
+            Cleanup();
             GC.SuppressFinalize(this);
         }
     }

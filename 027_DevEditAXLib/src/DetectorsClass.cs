@@ -18,6 +18,8 @@ namespace DevEditAXLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)][return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         public virtual extern void Add([In, MarshalAs(UnmanagedType.Interface)] IDetector pVal);
         /// <summary>

@@ -17,6 +17,8 @@ namespace DevEditAXLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)][return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        [DispId(1)]
+        int Count { get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         void Add([In, MarshalAs(UnmanagedType.Interface)] IDetector pVal);
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]

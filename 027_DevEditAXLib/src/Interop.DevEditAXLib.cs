@@ -24,7 +24,7 @@ namespace DevEditAXLib
         }
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             // Finalization is suppressed so the same cleanup does not run again.
             System.GC.SuppressFinalize(this);
         }
