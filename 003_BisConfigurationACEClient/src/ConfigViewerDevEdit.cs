@@ -122,9 +122,7 @@ namespace Bis.Configuration.ACE.Client
         /// </summary>
         private void GetDeviceDataSet(DeviceDataset deviceDS, bool bModified)
         {
-            // The filter always asks for modified detectors only; the bModified argument is
-            // ignored.
-            Detectors detectors = (Detectors)controlDevEdit.GetAXControl().GetDetectors(longFilter.ModifiedOnly);
+            Detectors detectors = (Detectors)controlDevEdit.GetAXControl().GetDetectors(bModified ? longFilter.ModifiedOnly : longFilter.All);
 
             if (detectors == null)
             {
@@ -183,10 +181,6 @@ namespace Bis.Configuration.ACE.Client
                                 childRow.Description = childRow.Description;
                             }
                         }
-
-                        // A detector that is both modified and deleted is only marked modified,
-                        // because the continue skips the delete check.
-                        continue;
                     }
 
                     if (detector.Deleted)
