@@ -35,7 +35,7 @@ namespace Microsoft.Data.SqlClient
             return TryGetValue(key, out value) ? Convert.ToString(value) : fallback;
         }
 
-        /// <summary>The same settings for MySqlConnector: "host[\instance][,port]" names the server.</summary>
+        /// <summary>The same settings for MySqlConnector: "[tcp:]host[\instance][,port]" names the server.</summary>
         internal string ToMySql()
         {
             var my = new MySqlConnectionStringBuilder
@@ -58,7 +58,8 @@ namespace Microsoft.Data.SqlClient
             else
             {
                 string[] hostPort = DataSource.Split(',');
-                my.Server = hostPort[0].Split('\\')[0].Trim();
+                string host = hostPort[0].Split('\\')[0].Trim();
+                my.Server = host.Substring(host.IndexOf(':') + 1);
                 if (hostPort.Length > 1)
                     my.Port = uint.Parse(hostPort[1].Trim());
                 my.UserID = UserID;
