@@ -1,5 +1,6 @@
 // Stand-in for SQL Server's client library (Microsoft.Data.SqlClient): only the members the program
-// calls, handing on to MySqlConnector and MariaDB (run with sql_mode=MSSQL, so [name] quoting works).
+// calls, handing on to MySqlConnector and MariaDB (each session in sql_mode MSSQL and
+// NO_BACKSLASH_ESCAPES, so [name] quoting works and backslashes in strings stand as they are).
 // SQL Server's "master" catalogue is the server itself here (no default database), and the extended
 // procedures xp_fixeddrives and xp_subdirs answer from this machine's file system, which is the
 // database host. Connections ignore a command's transaction (IgnoreCommandTransaction) and allow
@@ -71,14 +72,14 @@ namespace Microsoft.Data.SqlClient
 
     public sealed class SqlException : DbException
     {
-        internal SqlException(string message, Exception inner, int number) : base(message, inner) { Number = number; }
+        internal SqlException(string message, int number) : base(message) { Number = number; }
 
         public int Number { get; private set; }
 
         internal static T Run<T>(Func<T> call)
         {
             try { return call(); }
-            catch (MySqlException ex) { throw new SqlException(ex.Message, ex, ex.Number); }
+            catch (MySqlException ex) { throw new SqlException(ex.Message, ex.Number); }
         }
 
         internal static void Run(Action call)
@@ -111,7 +112,16 @@ namespace Microsoft.Data.SqlClient
         public override string ServerVersion { get { return Inner.ServerVersion; } }
         public override ConnectionState State { get { return Inner.State; } }
 
-        public override void Open() { SqlException.Run(() => Inner.Open()); }
+        public override void Open()
+        {
+            SqlException.Run(() =>
+            {
+                Inner.Open();
+                // T-SQL's reading of the text: [name] quoting, backslashes standing as they are.
+                using (var mode = new MySqlCommand("SET SESSION sql_mode = 'MSSQL,NO_BACKSLASH_ESCAPES'", Inner))
+                    mode.ExecuteNonQuery();
+            });
+        }
         public override void Close() { Inner.Close(); }
         public override void ChangeDatabase(string databaseName) { SqlException.Run(() => Inner.ChangeDatabase(databaseName)); }
 
@@ -355,7 +365,7 @@ namespace Microsoft.Data.SqlClient
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
-                throw new SqlException(ex.Message, ex, 0);
+                throw new SqlException(ex.Message, 0);
             }
             return table.CreateDataReader();
         }
