@@ -48,7 +48,7 @@ namespace DatabaseInstallDll {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to DELETE FROM __migration_steps WHERE __migration_steps.Script = &apos;{0}&apos;.
+        ///   Looks up a localized string similar to DELETE FROM MigrationSteps WHERE MigrationSteps.ScriptName = &apos;{0}&apos;.
         /// </summary>
         internal static string SQL_delete_migration_script {
             get {

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 
 using System.Text;
-using JalraVio.Core;
-using JalraVio.BIS.Core;
-using JalraVio.BIS.Core.Database;
 using Microsoft.Data.SqlClient;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
@@ -171,8 +168,8 @@ namespace DatabaseInstallDll
         // _logbookConnection is then null.
         if (_logbookConnection.State == System.Data.ConnectionState.Open)
         {
-            // Steps are appended in Step order; an empty table yields false while scriptNames
-            // stays untouched.
+            // Steps are appended in Step order; an empty table is no error, as a version may queue
+            // no steps.
             using (var command = new SqlCommand("select ScriptName from MigrationSteps order by Step", _logbookConnection))
             {
 
@@ -185,7 +182,7 @@ namespace DatabaseInstallDll
                             scriptNames.Add(reader.GetString(0));
                         }
 
-                        retvalue = (scriptNames.Count > 0);
+                        retvalue = true;
                         reader.Close();
                     }
                 }
@@ -214,7 +211,8 @@ namespace DatabaseInstallDll
                 // this connection was opened on.
                 foreach (Table t in sqlServer.Databases[lbManager.DatabaseName].Tables)
                 {
-                    if (t.Name == "MetaAttributes")
+                    // Table names match in any case, as the server matches them.
+                    if (string.Equals(t.Name, "MetaAttributes", StringComparison.OrdinalIgnoreCase))
                     {
                         metaAttributesExist = true;
                         break;

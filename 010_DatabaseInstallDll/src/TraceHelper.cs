@@ -10,7 +10,7 @@ namespace DatabaseInstallDll
     {
         public static void WriteLine(String format, params object[] args)
         {
-            String message = String.Format(format, args);
+            String message = args.Length == 0 ? format : String.Format(format, args);
             Bis.Core.SimpleLogger.Instance.WriteNormal(message);
             System.Diagnostics.Trace.WriteLine(message);
         }
@@ -24,8 +24,7 @@ namespace DatabaseInstallDll
         public static void WriteError(String format, params object[] args)
         {
             String message = String.Format(format, args);
-            // The text is already formatted here, so WriteLine formats it again; braces in the
-            // message must survive that second pass.
+            // The text is already formatted here; WriteLine, given no arguments, writes it as it is.
             message = String.Format("ERROR: {0}", message);
             WriteLine(message);
         }

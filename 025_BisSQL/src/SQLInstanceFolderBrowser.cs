@@ -20,7 +20,7 @@ namespace Bis.SQL
             {
                 // The key is the drive root, so "D:\Data\" looks up "D:\", the form in which Load
                 // stored each drive; a root that was never listed throws KeyNotFoundException.
-                var root = Path.GetPathRoot(SelectedFolder);
+                var root = SelectedFolder.Substring(0, SelectedFolder.IndexOf('\\') + 1);
                 return m_RootInfo[root];
             }
         }
@@ -28,8 +28,9 @@ namespace Bis.SQL
         {
             get
             {
-                // Every read recomputes the flag from the registry, so a value set through the
-                // setter lasts only until the next read.
+                // A value set through the setter stands; else the flag comes from the registry.
+                if (_isLogDisabledSet)
+                    return _isLogDisabled;
                 _isLogDisabled = false;
                 try
                 {
@@ -57,12 +58,14 @@ namespace Bis.SQL
             set
             {
                 _isLogDisabled = value;
+                _isLogDisabledSet = true;
             }
         }
 
 
         private SqlConnection m_SqlConnection;
         private static bool _isLogDisabled;
+        private static bool _isLogDisabledSet;
         private readonly Dictionary<string, int> m_RootInfo = new Dictionary<string, int>();
 
         public SQLInstanceFolderBrowser()

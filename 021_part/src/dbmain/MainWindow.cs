@@ -12,6 +12,7 @@ namespace dbmain
         protected readonly MenuStrip menu = new MenuStrip();
         protected readonly ToolStripMenuItem fileMenu = new ToolStripMenuItem("&File");
         protected readonly Panel pagePanel = new Panel { Dock = DockStyle.Fill };
+        protected readonly DatabasePage databasePage = new DatabasePage();
         protected readonly AcePageHost acePages = new AcePageHost();
 
         public MainWindow()
@@ -21,6 +22,7 @@ namespace dbmain
             Height = 700;
             fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
             menu.Items.Add(fileMenu);
+            menu.Items.Add("&Database", null, (s, e) => { pagePanel.Controls.Clear(); pagePanel.Controls.Add(databasePage); });
             menu.Items.Add("&ACE configuration", null, (s, e) => { pagePanel.Controls.Clear(); pagePanel.Controls.Add(acePages); });
             Controls.Add(pagePanel);
             Controls.Add(menu);
