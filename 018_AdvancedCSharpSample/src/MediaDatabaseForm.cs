@@ -1264,16 +1264,13 @@ namespace AdvancedCSharpSample
 				{
 					d_resultText.Text += "Search Session results are not complete";
 				}
-				// At 100% the collected event results are written only if the directory already
-				// exists. The generator is dropped either way, so the next search starts empty.
+				// At 100% the collected event results are written to the .td folder of the
+				// settings, which is created when missing. The generator is dropped, so the next
+				// search starts empty.
 				if (m_tdFileGenerator != null)
 				{
-					String tdSaveDirectory = @"c:\VSDK\log";
-					if (System.IO.Directory.Exists(tdSaveDirectory))
-					{
-						m_tdFileGenerator.Save(tdSaveDirectory);
-					}
-					// Dropping the generator here also discards results that were not saved.
+					System.IO.Directory.CreateDirectory(m_tdSaveDirectory);
+					m_tdFileGenerator.Save(m_tdSaveDirectory);
 					m_tdFileGenerator = null;
 				}
 			}
@@ -1384,6 +1381,10 @@ namespace AdvancedCSharpSample
                 if (null != d_alarmTextSearchSession)
                 {
                     d_alarmTextSearchSession.Stop();
+                }
+                if (null != d_certificateSearchSession)
+                {
+                    d_certificateSearchSession.Stop();
                 }
 				d_btnSearch.Text = "Start Search";
 			}

@@ -88,6 +88,14 @@ namespace AdvancedCSharpSample
                 d_lbPlaybackControllers.Items.Add("controller" + (d_lbPlaybackControllers.Items.Count + 1));
             }
 
+            // List the video output channels of the main form; the first one is selected.
+            foreach (OutputChannel aChannel in MainForm.s_mainForm.m_outputChannels)
+            {
+                d_comboBoxVOList.Items.Add(aChannel);
+            }
+            if (d_comboBoxVOList.Items.Count > 0)
+                d_comboBoxVOList.SelectedIndex = 0;
+
             // The controller is selected before the track on purpose. Selecting a track builds the
             // media session from m_currentPlaybackController, so that must already be set when the
             // track handler runs.
@@ -216,12 +224,12 @@ namespace AdvancedCSharpSample
             if (m_currentMediaSession == null)
                 return;
 
-            // Looks for the tree node whose text contains the track's string form in brackets. If
-            // none matches, dn stays null.
+            // Looks for the tree node whose text contains the track ID in brackets. If none
+            // matches, dn stays null.
             TrackNode dn = null;
             foreach (System.Windows.Forms.TreeNode productNode in m_parentForm.DeviceNode.Nodes["Media Database"].Nodes)
             {
-                if (productNode.Text.Contains("[" + m_currentTrack + "]"))
+                if (productNode.Text.Contains("[" + m_currentTrack.TrackID + "]"))
                 {
                     dn = (TrackNode)productNode;
                     break;

@@ -199,15 +199,27 @@ namespace AdvancedCSharpSample
                     try
                     {
                         m_mfWriter.StartRecording(FileName, FileComment);
-                        // Get properties set by MediaFileWriter 
-                        FileSize = m_mfWriter.FileSizeLimitKB;
-                        MaximumNumberOfFiles = m_mfWriter.MaximumNumberOfFiles;
                     }
                     catch (Exception ex)
                     {
                         Common.CheckException(ex, "Error calling StartRecording");
                         m_tbFileName.Focus();
                         e.Cancel = true;
+                    }
+                }
+                // Once recording started the dialog closes, even if a property set by the
+                // MediaFileWriter can't be shown, so StartRecording is never called twice.
+                if (e.Cancel == false)
+                {
+                    try
+                    {
+                        // Get properties set by MediaFileWriter 
+                        FileSize = m_mfWriter.FileSizeLimitKB;
+                        MaximumNumberOfFiles = m_mfWriter.MaximumNumberOfFiles;
+                    }
+                    catch (Exception ex)
+                    {
+                        Common.CheckException(ex, "Error reading media file writer properties");
                     }
                 }
             }

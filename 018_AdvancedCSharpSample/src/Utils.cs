@@ -224,8 +224,8 @@ namespace AdvancedCSharpSample
                 recordingInterval2[accuStartTime] = accuEndTime;
 
                 // Write .td file
-                StreamWriter writer = new StreamWriter(directory + "\\"
-                        + m_progID + ".track-" + trackID.ToString() + ".td");
+                StreamWriter writer = new StreamWriter(Path.Combine(directory,
+                        m_progID + ".track-" + trackID.ToString() + ".td"));
                 string intermediate = String.Format(
                     "[input]\r\n"
                     + "url = {0}\r\n"

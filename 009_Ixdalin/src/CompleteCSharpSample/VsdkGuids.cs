@@ -58,8 +58,8 @@ namespace CompleteCSharpSample
 
         /// <summary>
         /// Built once, on the first ToString call, and reused after that. There is no lock, so two
-        /// threads making the first call together can each build a table; both fill it with the
-        /// same entries.
+        /// threads making the first call together can each build a table; each is published only
+        /// once it is filled, and both hold the same entries.
         /// </summary>
         private static Dictionary<Guid, string> s_typeNames = null;
 
@@ -67,54 +67,56 @@ namespace CompleteCSharpSample
         {
             // Every known identifier is added here, so a new identifier declared above has to be
             // added here as well or ToString will print its raw digits.
-            if (s_typeNames == null)
+            Dictionary<Guid, string> typeNames = s_typeNames;
+            if (typeNames == null)
             {
-                s_typeNames = new Dictionary<Guid, string>();
+                typeNames = new Dictionary<Guid, string>();
 
                 #region logical channel types
-                s_typeNames[VsdkGuids.LogicalChannelType_Video] = "Video";
-                s_typeNames[VsdkGuids.LogicalChannelType_Audio] = "Audio";
-                s_typeNames[VsdkGuids.LogicalChannelType_Vcd]   = "Vcd";
+                typeNames[VsdkGuids.LogicalChannelType_Video] = "Video";
+                typeNames[VsdkGuids.LogicalChannelType_Audio] = "Audio";
+                typeNames[VsdkGuids.LogicalChannelType_Vcd]   = "Vcd";
                 #endregion
 
                 #region video coding types
-                s_typeNames[VsdkGuids.CodingType_H263]    = "H263";
-			    s_typeNames[VsdkGuids.CodingType_H264]    = "H264";
-                s_typeNames[VsdkGuids.CodingType_JPEG]    = "JPEG";
-			    s_typeNames[VsdkGuids.CodingType_Wavelet] = "Wavelet";
-                s_typeNames[VsdkGuids.CodingType_MP2V]    = "MP2V";
-                s_typeNames[VsdkGuids.CodingType_MP4V]    = "MP4V";
+                typeNames[VsdkGuids.CodingType_H263]    = "H263";
+			    typeNames[VsdkGuids.CodingType_H264]    = "H264";
+                typeNames[VsdkGuids.CodingType_JPEG]    = "JPEG";
+			    typeNames[VsdkGuids.CodingType_Wavelet] = "Wavelet";
+                typeNames[VsdkGuids.CodingType_MP2V]    = "MP2V";
+                typeNames[VsdkGuids.CodingType_MP4V]    = "MP4V";
                 #endregion
 
                 #region audio coding types
-                s_typeNames[VsdkGuids.CodingType_AAC]  = "AAC";
-                s_typeNames[VsdkGuids.CodingType_PCMA] = "PCMA";
-                s_typeNames[VsdkGuids.CodingType_PCMU] = "PCMU";
-                s_typeNames[VsdkGuids.CodingType_G726] = "G726";
-                s_typeNames[VsdkGuids.CodingType_L16]  = "L16";
-                s_typeNames[VsdkGuids.CodingType_MP2A] = "MP2A";
+                typeNames[VsdkGuids.CodingType_AAC]  = "AAC";
+                typeNames[VsdkGuids.CodingType_PCMA] = "PCMA";
+                typeNames[VsdkGuids.CodingType_PCMU] = "PCMU";
+                typeNames[VsdkGuids.CodingType_G726] = "G726";
+                typeNames[VsdkGuids.CodingType_L16]  = "L16";
+                typeNames[VsdkGuids.CodingType_MP2A] = "MP2A";
                 #endregion
 
                 #region VCD coding types
-                s_typeNames[VsdkGuids.CodingType_VCD_ONVIF] = "VCD_ONVIF";
-                s_typeNames[VsdkGuids.CodingType_VCD_VCS]   = "VCD_VCS";
+                typeNames[VsdkGuids.CodingType_VCD_ONVIF] = "VCD_ONVIF";
+                typeNames[VsdkGuids.CodingType_VCD_VCS]   = "VCD_VCS";
                 #endregion
 
                 #region gap coding types
-                s_typeNames[VsdkGuids.CodingType_GapStartFrame] = "GapStart";
-                s_typeNames[VsdkGuids.CodingType_GapEndFrame]   = "GapEnd";
+                typeNames[VsdkGuids.CodingType_GapStartFrame] = "GapStart";
+                typeNames[VsdkGuids.CodingType_GapEndFrame]   = "GapEnd";
                 #endregion
 
                 #region unknown coding type
-                s_typeNames[VsdkGuids.CodingType_Unknown] = "Unknown";
+                typeNames[VsdkGuids.CodingType_Unknown] = "Unknown";
                 #endregion
+                s_typeNames = typeNames;
             }
 
             // An identifier not in the table is returned as 32 hex digits with no hyphens ("N"
             // format), e.g. "c22856b1af2d456f87d41d29aa00b5e9" for the video channel kind. Unknown
             // input therefore never throws and never returns null.
             string name;
-            if (s_typeNames.TryGetValue(type, out name))
+            if (typeNames.TryGetValue(type, out name))
             {
                 return name;
             }

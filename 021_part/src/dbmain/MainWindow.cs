@@ -20,6 +20,9 @@ namespace dbmain
             Height = 700;
             fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
             menu.Items.Add(fileMenu);
+            ToolStripMenuItem videoMenu = new ToolStripMenuItem("&Video");
+            videoMenu.DropDownItems.Add("Video SDK &Sample...", null, (s, e) => new AdvancedCSharpSample.MainForm().Show(this));
+            menu.Items.Add(videoMenu);
             Controls.Add(pagePanel);
             Controls.Add(menu);
             MainMenuStrip = menu;

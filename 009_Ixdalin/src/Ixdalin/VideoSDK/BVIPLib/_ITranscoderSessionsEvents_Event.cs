@@ -6,6 +6,7 @@ namespace Ixdalin.VideoSDK.BVIPLib
     /// Event interface for class TranscoderSessions.
     /// </summary>
     [ComImport()]
+    [Guid("DFC0FA38-907E-414E-B524-0EAE186FB41D")]
     [TypeIdentifier("DFC0FA38-907E-414E-B524-0EAE186FB41D", "Ixdalin.VideoSDK.BVIPLib._ITranscoderSessionsEvents_Event")]
     [ComEventInterface(typeof(_ITranscoderSessionsEvents), typeof(_ITranscoderSessionsEvents))]
     public interface _ITranscoderSessionsEvents_Event
