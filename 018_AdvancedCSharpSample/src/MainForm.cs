@@ -63,7 +63,7 @@ namespace AdvancedCSharpSample
                     cameos.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
                     cameos.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
                 }
-                d_cameos[i] = new Label { Dock = DockStyle.Fill, BackColor = Color.Black, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleCenter, Text = "Cameo " + (i + 1) };
+                d_cameos[i] = new Label { Dock = DockStyle.Fill, BackColor = Color.Black, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleCenter, Text = "Cameo " + (i + 1), Name = "d_cameo" + (i + 1) };
                 cameos.Controls.Add(d_cameos[i]);
             }
             d_deviceTree.Dock = DockStyle.Left;
@@ -73,6 +73,7 @@ namespace AdvancedCSharpSample
             d_messages.Height = 160;
             d_audio.Dock = DockStyle.Bottom;
             d_audio.Text = "Audio: none";
+            d_audio.Name = "d_audio";
             Controls.Add(cameos);
             Controls.Add(d_deviceTree);
             Controls.Add(d_audio);

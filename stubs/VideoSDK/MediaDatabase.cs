@@ -117,10 +117,11 @@ namespace Ixdalin.VideoSDK.MediaDatabase
 
         internal DateTime End { get { return EndTime == null ? StartTime.UTC : EndTime.UTC; } }
 
+        /// <summary>Whether it lies in the range [start, end), which is empty when end is not after start.</summary>
         internal bool Overlaps(DateTime start, DateTime end)
         {
             return EndTime == null ? StartTime.UTC >= start && StartTime.UTC < end
-                                   : StartTime.UTC < end && EndTime.UTC > start;
+                                   : StartTime.UTC < end && EndTime.UTC > start && start < end;
         }
 
         internal SearchResult Part(DateTime start, DateTime end)
