@@ -24,6 +24,9 @@ namespace dbmain
             menu.Items.Add(fileMenu);
             menu.Items.Add("&Database", null, (s, e) => { pagePanel.Controls.Clear(); pagePanel.Controls.Add(databasePage); });
             menu.Items.Add("&ACE configuration", null, (s, e) => { pagePanel.Controls.Clear(); pagePanel.Controls.Add(acePages); });
+            ToolStripMenuItem videoMenu = new ToolStripMenuItem("&Video");
+            videoMenu.DropDownItems.Add("Video SDK &Sample...", null, (s, e) => new AdvancedCSharpSample.MainForm().Show(this));
+            menu.Items.Add(videoMenu);
             Controls.Add(pagePanel);
             Controls.Add(menu);
             MainMenuStrip = menu;
