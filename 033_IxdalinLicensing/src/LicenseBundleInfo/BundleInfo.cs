@@ -136,7 +136,7 @@ namespace Ixdalin.Licensing.LicenseBundleInfo
             _bundleInfoList.Remove(licenseId);
 
             string basePath = _xmlDocument.BaseURI.Replace(BUNDLEINFO_FILENAME, "");
-            string path = basePath.Replace("file:///", "");
+            string path = new System.Uri(basePath).LocalPath;
             Store(path);
         }
 

@@ -44,7 +44,7 @@ namespace Ixdalin.Licensing.Server
             byte[] byteArray = null;
 
             // Only the first matching file is read; with no match the result is null.
-            string[] brow = Directory.GetFiles(dir, LicFileLoader.fileName);
+            string[] brow = Directory.GetFiles(dir, LicFileLoader.actiFileName);
 
             if (brow.Length > 0 && brow[0] != null)
             {

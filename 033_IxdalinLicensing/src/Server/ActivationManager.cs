@@ -335,7 +335,7 @@ namespace Ixdalin.Licensing.Server
 
                 supportedFeatureService.LoadLicenseFiles();
 
-                foreach (var serverLicenseStatus in supportedFeatureService.GetLicenseStatus())
+                foreach (LicenseStatus serverLicenseStatus in supportedFeatureService.GetLicenseStatus())
                 {
                     licenseStatuses.Add(serverLicenseStatus);
                 }
@@ -429,8 +429,7 @@ namespace Ixdalin.Licensing.Server
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsBundleDirectory(string directory)
         {
-            // Only '\\' is treated as a separator, so a path using '/' is compared as a whole.
-            int index = directory.LastIndexOf('\\');
+            int index = directory.LastIndexOf(Path.DirectorySeparatorChar);
             if (index >= 0)
             {
                 directory = directory.Substring(index + 1);

@@ -197,10 +197,10 @@ namespace Ixdalin.Licensing.Server
                         if (licDef.LicType == LicenseType.Appitem)
                         {
                             var licName = licDef.PathName;
-                            // Only the text after the last backslash is kept as the key; for
-                            // "a\\b\\Item" the key is "Item". With no backslash, LastIndexOf gives
-                            // -1 and the whole name is kept.
-                            int index = licName.LastIndexOf('\\');
+                            // Only the text after the last directory separator is kept as the key;
+                            // for "a\\b\\Item" the key is "Item". With no separator, LastIndexOf
+                            // gives -1 and the whole name is kept.
+                            int index = licName.LastIndexOf(Path.DirectorySeparatorChar);
                             licName = licName.Substring(index + 1);
                             // The same license name from two active bundles aborts the whole load;
                             // this exception is not an XmlException, so the catch below does not
@@ -223,7 +223,7 @@ namespace Ixdalin.Licensing.Server
                         if (licDef.LicType == LicenseType.Appitem && licBndl.ActivationValue < 0L)
                         {
                             var licName = licDef.PathName;
-                            int index = licName.LastIndexOf('\\');
+                            int index = licName.LastIndexOf(Path.DirectorySeparatorChar);
                             licName = licName.Substring(index + 1);
                             this.ActivatedLicenses.Add(licName, licBndl.ActivationValue);
                         }

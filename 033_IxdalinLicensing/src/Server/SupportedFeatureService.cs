@@ -131,7 +131,7 @@ namespace Ixdalin.Licensing.Server
 
 				if (cacheFilled)
 				{
-					LicFileLoader.Instance.LicFilePath2ValidityCache.Clear();
+					BundleFactory.FullPathLicFiles2ValidityCache.Clear();
 					LicFileLoader.Instance.ActivatedLicenses.Clear();
 				}
 

@@ -25,7 +25,7 @@ namespace Ixdalin.Licensing.Server
 
         internal static string host;
 
-        private static TokenProvider instance;
+        private static TokenProvider instance = new TokenProvider();
 
         private TokenProvider()
         {

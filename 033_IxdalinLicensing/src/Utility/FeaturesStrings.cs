@@ -57,5 +57,26 @@ namespace Ixdalin.Licensing.Utility
 
             return sb.ToString();
         }
+
+        /// <summary>
+        /// Converts given hex string (two characters a byte, either case) into a byte array.
+        /// A string of odd length or with a character that is no hex digit throws FormatException.
+        /// </summary>
+        /// <param name="hex">hex string</param>
+        /// <returns>byte array of the given hex string.</returns>
+        public static byte[] HexStringToByteArray(String hex)
+        {
+            if (hex.Length % 2 != 0)
+            {
+                throw new FormatException("A hex string needs two characters a byte.");
+            }
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            }
+
+            return bytes;
+        }
 	}
 }
