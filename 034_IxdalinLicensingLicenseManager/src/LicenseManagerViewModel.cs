@@ -35,6 +35,15 @@ namespace Ixdalin.Licensing.LicenseManager
         private string licenseSourceSubDir;
         #endregion //fields
 
+        /// <summary>
+        /// Takes the activation manager of this computer and reads the licenses of its license source.
+        /// </summary>
+        public LicenseManagerViewModel()
+        {
+            this.activationManager = ActivationManager.Instance;
+            CreateLicenseModels();
+        }
+
         public List<LicenseItemModel> BaseLicenseList
         {
             get { return this.baseLicenseList; }
@@ -213,7 +222,7 @@ namespace Ixdalin.Licensing.LicenseManager
                         {
                             var licensetypeText = string.Empty;
 
-                            switch (info.Type)
+                            switch ((int)info.Type)
                             {
                                 case 1:
                                     licensetypeText = "Default";
@@ -362,13 +371,12 @@ namespace Ixdalin.Licensing.LicenseManager
                         // files over 2 GB cannot be read this way.
                         licenseFile.Read(licenseData, 0, (int)licenseFile.Length);
 
-                        // Splitting on backslash takes the name of the folder that holds the file.
-                        // It is the second-to-last path part; for C:\lic\ProductA\file.lic that is
-                        // ProductA. The license is stored under a folder of the same name inside
-                        // the repository.
-                        var licenseSourceParts = licenseSource.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                        // The name of the folder that holds the file is taken; for
+                        // C:\lic\ProductA\file.lic that is ProductA. The license is stored under a
+                        // folder of the same name inside the repository.
+                        var licenseFolderName = Path.GetFileName(Path.GetDirectoryName(licenseSource));
 
-                        ImportFeatureManager.Instance.LicenseSource = Path.Combine(RepositoryPath, LicenseSourceSubDir, licenseSourceParts[licenseSourceParts.Length - 2]);
+                        ImportFeatureManager.Instance.LicenseSource = Path.Combine(RepositoryPath, LicenseSourceSubDir, licenseFolderName);
                         // LicenseSource has to be set before Import, because the import writes to
                         // that location.
                         ImportFeatureManager.Instance.Import(licenseData);
