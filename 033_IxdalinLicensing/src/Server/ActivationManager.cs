@@ -363,6 +363,7 @@ namespace Ixdalin.Licensing.Server
 
                 switch (license.Type)
                 {
+                    case LicenseType.PERMANENT:
                     case LicenseType.FLATRATE:
                     case LicenseType.ENCODE_CHARGED_PERMANENT:
                         detectPermanentOrFlatRateLicenses = true;
