@@ -49,9 +49,6 @@ namespace Ixdalin.Licensing.Server
         internal LicFilesImportException(ExceptionState state)
             : base("License files import failed: " + state)
         {
-            State = state;
         }
-
-        internal ExceptionState State { get; private set; }
     }
 }
