@@ -161,6 +161,7 @@ namespace AxDevEditAXLib
             row["DeviceId"] = Guid.NewGuid().ToString("N").Substring(0, 16).ToUpperInvariant();
             detectors.Rows.Add(row);
             grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["DisplayName"];
+            grid.Focus();
         }
 
         private void DeleteSelected()

@@ -25,8 +25,10 @@ namespace AxDLGMGRAXLib
             labelNode.Dock = DockStyle.Top;
             labelNode.Height = 24;
             textSettings.Name = "textSettings";
-            textSettings.Dock = DockStyle.Fill;
             textSettings.Multiline = true;
+            textSettings.Dock = DockStyle.Fill;
+            // Mono gives a text box one line's height when its handle is made: lay it out again.
+            textSettings.HandleCreated += (sender, e) => PerformLayout();
             textSettings.TextChanged += (sender, e) =>
             {
                 if (!showing)

@@ -7,7 +7,7 @@ namespace Bis.Configuration.ACE.Shared
     /// The ACE pages' gateway: the database (DBConnect), the system parameter store (SpcConnect)
     /// and the name of the operator the pages work for.
     /// </summary>
-    public class ACEInterfaces
+    public partial class ACEInterfaces
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(ACEInterfaces));
 

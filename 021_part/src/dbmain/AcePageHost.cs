@@ -1,27 +1,33 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Bis.Configuration;
 using Bis.Configuration.ACE.Client;
 using Bis.Configuration.ACE.Shared;
+using Bis.Configuration.Platform.DataDescription;
 using Ixdalin.Ace.Dialog.Framework.Controls;
 
 namespace dbmain
 {
     /// <summary>
     /// A page of the ACE configuration: its title in the list, its app item (its name in the
-    /// rights tables) and how its viewer is made.
+    /// rights tables), how its viewer is made and what the viewer is activated with.
     /// </summary>
     public class AcePage
     {
-        public AcePage(string title, string appItem, Func<ACEViewerCreationContext, IConfigurationViewer> createViewer)
+        public AcePage(string title, string appItem, Func<ACEViewerCreationContext, IConfigurationViewer> createViewer, object context = null)
         {
             Title = title;
             AppItem = appItem;
             CreateViewer = createViewer;
+            Context = context;
         }
+
+        public object Context { get; }
 
         public string Title { get; }
 
@@ -58,11 +64,16 @@ namespace dbmain
             new AcePage("PIN code", UserControlPinCode.APPITEM_NAME,
                 c => new DialogModuleViewer(c, a => new UserControlPinCode(a), m => ((UserControlPinCode)m).Discard())),
             new AcePage("Badge forms", "FormsHandling", c => new ConfigViewerFormHandler(c)),
+            new AcePage("Devices: device groups", "DevEditDeviceGroups", c => new ConfigViewerDevEdit(c), "0"),
+            new AcePage("Devices: workstations", "DevEditWorkstations", c => new ConfigViewerDevEdit(c), "1"),
+            new AcePage("Devices: areas", "DevEditAreas", c => new ConfigViewerDevEdit(c), "2"),
+            new AcePage("Dialog manager", "DlgMgr", c => new ConfigViewerDlgMgr(c)),
         };
 
         private readonly ListBox pageList = new ListBox { Dock = DockStyle.Left, Width = 200, IntegralHeight = false };
         private readonly Panel pageArea = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
         private readonly Label message = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+        private readonly Label changesLabel = new Label { Dock = DockStyle.Bottom, Height = 36, AutoEllipsis = true };
         private readonly Button saveButton = new Button { Text = "&Save", Width = 90 };
         private readonly Button discardButton = new Button { Text = "&Discard", Width = 90 };
         private readonly Dictionary<AcePage, IConfigurationViewer> viewers = new Dictionary<AcePage, IConfigurationViewer>();
@@ -78,6 +89,7 @@ namespace dbmain
             buttons.Controls.Add(saveButton);
             buttons.Controls.Add(new Label { Text = "Operator: " + Credentials.Id, AutoSize = true, Padding = new Padding(0, 8, 20, 0) });
             Controls.Add(pageArea);
+            Controls.Add(changesLabel);
             Controls.Add(buttons);
             Controls.Add(pageList);
             pageList.Items.AddRange(Pages.ToArray());
@@ -143,7 +155,7 @@ namespace dbmain
                     viewer.Initialize(this);
                     viewers[page] = viewer;
                 }
-                viewer.Activate(null);
+                viewer.Activate(page.Context);
                 currentViewer = viewer;
                 viewer.Control.Dock = DockStyle.None;
                 pageArea.Controls.Add(viewer.Control);
@@ -184,13 +196,48 @@ namespace dbmain
             }
             currentViewer = null;
             pageArea.Controls.Clear();
+            changesLabel.Text = "";
             return true;
         }
 
+        /// <summary>
+        /// Saves the page's changes. A page whose changes other configurators take up
+        /// (IPublicDataProvider) is asked for them before it saves; once saved, they are shown.
+        /// </summary>
         public bool Save()
         {
             IActiveTransactionProtocol transaction = currentViewer as IActiveTransactionProtocol;
-            return transaction == null || (transaction.ValidateChanges() && transaction.SaveChanges());
+            if (transaction == null)
+            {
+                return true;
+            }
+            if (!transaction.ValidateChanges())
+            {
+                return false;
+            }
+            IPublicDataProvider provider = currentViewer as IPublicDataProvider;
+            DataChangeMessage changes = provider == null ? null : provider.GetChanges();
+            if (!transaction.SaveChanges())
+            {
+                return false;
+            }
+            Publish(changes);
+            return true;
+        }
+
+        /// <summary>
+        /// The changes the last save handed on: the platform passes them to its other
+        /// configurators; here they are shown below the page.
+        /// </summary>
+        public DataChangeMessage LastChanges { get; private set; }
+
+        private void Publish(DataChangeMessage changes)
+        {
+            LastChanges = changes;
+            DeviceChangesMessage devices = changes as DeviceChangesMessage;
+            changesLabel.Text = devices == null ? "" : "Device changes: " + string.Join(", ",
+                devices.Devices.Device.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Unchanged).Select(r =>
+                    r["OPCItemPathId", r.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current] + " (" + r.RowState + ")"));
         }
 
         public void Discard()
