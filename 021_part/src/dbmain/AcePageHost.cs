@@ -81,9 +81,14 @@ namespace dbmain
         private IConfigurationViewer currentViewer;
 
         public AcePageHost()
+            : this(ConfigurationManager.AppSettings["Operator"])
+        {
+        }
+
+        public AcePageHost(string operatorName)
         {
             Dock = DockStyle.Fill;
-            Credentials = new Credentials(ConfigurationManager.AppSettings["Operator"]);
+            Credentials = new Credentials(operatorName);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(discardButton);
             buttons.Controls.Add(saveButton);
