@@ -34,87 +34,87 @@ namespace DivarIPCommunicator.DataAccessService550 {
             return retVal.GetVersionResult;
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntitiesResult GetEntitiesFirst(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EntityType> typeFilter, int chunkSize) {
+        public DivarIPCommunicator.DataAccessService550.EntitiesResult GetEntitiesFirst(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EntityType> typeFilter, int chunkSize) {
             return base.Channel.GetEntitiesFirst(typeFilter, chunkSize);
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntitiesResult GetEntitiesNext(DivarIPCommunicator.DataAccessService500.EntityOperationToken operationToken) {
+        public DivarIPCommunicator.DataAccessService550.EntitiesResult GetEntitiesNext(DivarIPCommunicator.DataAccessService550.EntityOperationToken operationToken) {
             return base.Channel.GetEntitiesNext(operationToken);
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntitiesResult GetAllEntitiesFirst(System.Collections.Generic.List<int> typeFilter, int chunkSize) {
+        public DivarIPCommunicator.DataAccessService550.EntitiesResult GetAllEntitiesFirst(System.Collections.Generic.List<int> typeFilter, int chunkSize) {
             return base.Channel.GetAllEntitiesFirst(typeFilter, chunkSize);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.Entity> GetEntitiesByIds(System.Collections.Generic.List<System.Guid> entityIds) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.Entity> GetEntitiesByIds(System.Collections.Generic.List<System.Guid> entityIds) {
             return base.Channel.GetEntitiesByIds(entityIds);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.Entity> GetEntitiesByLogicalNumbers(System.Collections.Generic.List<int> logicalNumbers, int entityType) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.Entity> GetEntitiesByLogicalNumbers(System.Collections.Generic.List<int> logicalNumbers, int entityType) {
             return base.Channel.GetEntitiesByLogicalNumbers(logicalNumbers, entityType);
         }
         
-        public DivarIPCommunicator.DataAccessService500.AuthenticationGroupEntity GetLoggedInUsersGroup() {
+        public DivarIPCommunicator.DataAccessService550.AuthenticationGroupEntity GetLoggedInUsersGroup() {
             return base.Channel.GetLoggedInUsersGroup();
         }
         
-        public DivarIPCommunicator.DataAccessService500.AuthenticatedSessionInfo GetAuthenticatedSessionInfo() {
+        public DivarIPCommunicator.DataAccessService550.AuthenticatedSessionInfo GetAuthenticatedSessionInfo() {
             return base.Channel.GetAuthenticatedSessionInfo();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.AuxPropDefinition> GetAuxPropDefinitions(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EntityType> typeFilter) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.AuxPropDefinition> GetAuxPropDefinitions(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EntityType> typeFilter) {
             return base.Channel.GetAuxPropDefinitions(typeFilter);
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntityAuxPropsResult GetEntityAuxPropsFirst(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EntityType> typeFilter, int chunkSize) {
+        public DivarIPCommunicator.DataAccessService550.EntityAuxPropsResult GetEntityAuxPropsFirst(System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EntityType> typeFilter, int chunkSize) {
             return base.Channel.GetEntityAuxPropsFirst(typeFilter, chunkSize);
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntityAuxPropsResult GetEntityAuxPropsNext(DivarIPCommunicator.DataAccessService500.AuxPropsOperationToken operationToken) {
+        public DivarIPCommunicator.DataAccessService550.EntityAuxPropsResult GetEntityAuxPropsNext(DivarIPCommunicator.DataAccessService550.AuxPropsOperationToken operationToken) {
             return base.Channel.GetEntityAuxPropsNext(operationToken);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EntityAuxProps> GetEntityAuxProps(System.Collections.Generic.List<System.Guid> entityIds) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EntityAuxProps> GetEntityAuxProps(System.Collections.Generic.List<System.Guid> entityIds) {
             return base.Channel.GetEntityAuxProps(entityIds);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.AuxPropDefinitionEx> GetAllAuxPropDefinitions(System.Collections.Generic.List<int> typeFilter) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.AuxPropDefinitionEx> GetAllAuxPropDefinitions(System.Collections.Generic.List<int> typeFilter) {
             return base.Channel.GetAllAuxPropDefinitions(typeFilter);
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntityAuxPropsResult GetAllEntityAuxPropsFirst(System.Collections.Generic.List<int> typeFilter, int chunkSize) {
+        public DivarIPCommunicator.DataAccessService550.EntityAuxPropsResult GetAllEntityAuxPropsFirst(System.Collections.Generic.List<int> typeFilter, int chunkSize) {
             return base.Channel.GetAllEntityAuxPropsFirst(typeFilter, chunkSize);
         }
         
-        public DivarIPCommunicator.DataAccessService500.LogicalTreeResult GetLogicalTreeFirst(System.Guid itemToStartWith, int maxDepth, int chunkSize) {
+        public DivarIPCommunicator.DataAccessService550.LogicalTreeResult GetLogicalTreeFirst(System.Guid itemToStartWith, int maxDepth, int chunkSize) {
             return base.Channel.GetLogicalTreeFirst(itemToStartWith, maxDepth, chunkSize);
         }
         
-        public DivarIPCommunicator.DataAccessService500.LogicalTreeResult GetLogicalTreeNext(DivarIPCommunicator.DataAccessService500.LogicalTreeOperationToken operationToken) {
+        public DivarIPCommunicator.DataAccessService550.LogicalTreeResult GetLogicalTreeNext(DivarIPCommunicator.DataAccessService550.LogicalTreeOperationToken operationToken) {
             return base.Channel.GetLogicalTreeNext(operationToken);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.AuthenticationGroup> GetUserGroups() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.AuthenticationGroup> GetUserGroups() {
             return base.Channel.GetUserGroups();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.ClientDirectives> GetClientDirectives(System.Collections.Generic.List<System.Guid> userGroupIds) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.ClientDirectives> GetClientDirectives(System.Collections.Generic.List<System.Guid> userGroupIds) {
             return base.Channel.GetClientDirectives(userGroupIds);
         }
         
-        public DivarIPCommunicator.DataAccessService500.FirstDirectiveDenialResults GetDirectiveDenialsFirst(int maxChunkSize) {
+        public DivarIPCommunicator.DataAccessService550.FirstDirectiveDenialResults GetDirectiveDenialsFirst(int maxChunkSize) {
             return base.Channel.GetDirectiveDenialsFirst(maxChunkSize);
         }
         
-        public DivarIPCommunicator.DataAccessService500.DirectiveDenialResults GetDirectiveDenialsNext(DivarIPCommunicator.DataAccessService500.DenialsOperationToken operationToken) {
+        public DivarIPCommunicator.DataAccessService550.DirectiveDenialResults GetDirectiveDenialsNext(DivarIPCommunicator.DataAccessService550.DenialsOperationToken operationToken) {
             return base.Channel.GetDirectiveDenialsNext(operationToken);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.DirectiveDenialResults> GetDirectiveDenialsByEntityIds(System.Collections.Generic.List<System.Guid> entityIds) {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.DirectiveDenialResults> GetDirectiveDenialsByEntityIds(System.Collections.Generic.List<System.Guid> entityIds) {
             return base.Channel.GetDirectiveDenialsByEntityIds(entityIds);
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EntityType> GetEntityTypes() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EntityType> GetEntityTypes() {
             return base.Channel.GetEntityTypes();
         }
         
@@ -122,23 +122,23 @@ namespace DivarIPCommunicator.DataAccessService550 {
             return base.Channel.GetAllEntityTypes();
         }
         
-        public DivarIPCommunicator.DataAccessService500.EntityTypeAll GetFirstOfAllEntityTypes() {
+        public DivarIPCommunicator.DataAccessService550.EntityTypeAll GetFirstOfAllEntityTypes() {
             return base.Channel.GetFirstOfAllEntityTypes();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.RecorderType> GetRecorderTypes() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.RecorderType> GetRecorderTypes() {
             return base.Channel.GetRecorderTypes();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.EncoderFamily> GetEncoderFamilies() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.EncoderFamily> GetEncoderFamilies() {
             return base.Channel.GetEncoderFamilies();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.InputType> GetInputTypes() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.InputType> GetInputTypes() {
             return base.Channel.GetInputTypes();
         }
         
-        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService500.Directive> GetDirectives() {
+        public System.Collections.Generic.List<DivarIPCommunicator.DataAccessService550.Directive> GetDirectives() {
             return base.Channel.GetDirectives();
         }
     }
