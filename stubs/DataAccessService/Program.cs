@@ -52,7 +52,7 @@ namespace DataAccessServiceStub {
                 host.AddServiceEndpoint(contracts[s_version], binding, Address);
             }
             host.Open();
-            Console.WriteLine("DataAccessService stand-in (BVMS {0}) listening on {1}, data {2}", s_version, Address, dataFile);
+            Console.WriteLine("DataAccessService stand-in (version {0}) listening on {1}, data {2}", s_version, Address, dataFile);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }
@@ -60,8 +60,8 @@ namespace DataAccessServiceStub {
         // Refuses a client of another version, and a user or password that the data file doesn't hold.
         static void Check(string version, string user, string password) {
             bool known = s_data.Elements("User").Any(u => (string)u.Attribute("Name") == user && (string)u.Attribute("Password") == password);
-            string refusal = version != s_version ? "BVMS " + version + " is not served" : known ? null : "Authentication failed";
-            Console.WriteLine("Logon of {0} (BVMS {1}): {2}", user, version, refusal ?? "accepted");
+            string refusal = version != s_version ? "version " + version + " is not served" : known ? null : "Authentication failed";
+            Console.WriteLine("Logon of {0} (version {1}): {2}", user, version, refusal ?? "accepted");
             if (refusal != null) {
                 throw new FaultException(refusal);
             }
