@@ -408,20 +408,20 @@ namespace Bis.Configuration.ACE.Client
 
                 m_bIsAuthorized = m_userAuths.IsAuthorized();
                 m_bIsViewOnly = m_userAuths.IsViewOnlyAuthorized();
+
+                events.OperatorAdded += new OperatorEventHandler(operatorConfigurationService_OperatorAdded);
+                events.OperatorAdding += new OperatorAddingEventHandler(operatorConfigurationService_OperatorAdding);
+                events.OperatorChanged += new OperatorEventHandler(operatorConfigurationService_OperatorChanged);
+                events.OperatorChanging += new OperatorChangingEventHandler(operatorConfigurationService_OperatorChanging);
+                events.OperatorRemoved += new OperatorEventHandler(operatorConfigurationService_OperatorRemoved);
+                events.OperatorRemoving += new OperatorRemovingEventHandler(operatorConfigurationService_OperatorRemoving);
+                events.OperatorSelected += new OperatorEventHandler(operatorConfigurationService_OperatorSelected);
+                events.OperatorSelecting += new OperatorSelectingEventHandler(operatorViewerEvents_OperatorSelecting);
             }
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
             }
-
-            events.OperatorAdded += new OperatorEventHandler(operatorConfigurationService_OperatorAdded);
-            events.OperatorAdding += new OperatorAddingEventHandler(operatorConfigurationService_OperatorAdding);
-            events.OperatorChanged += new OperatorEventHandler(operatorConfigurationService_OperatorChanged);
-            events.OperatorChanging += new OperatorChangingEventHandler(operatorConfigurationService_OperatorChanging);
-            events.OperatorRemoved += new OperatorEventHandler(operatorConfigurationService_OperatorRemoved);
-            events.OperatorRemoving += new OperatorRemovingEventHandler(operatorConfigurationService_OperatorRemoving);
-            events.OperatorSelected += new OperatorEventHandler(operatorConfigurationService_OperatorSelected);
-            events.OperatorSelecting += new OperatorSelectingEventHandler(operatorViewerEvents_OperatorSelecting);
         }
 
         void IConfigurationViewer.Deinitialize()
@@ -529,7 +529,7 @@ namespace Bis.Configuration.ACE.Client
                         DataRow newDR = m_dtCurGiven.NewRow();
                         newDR["userid"] = curUserId;
                         newDR["uprofileid"] = dr["uprofileid"];
-                        newDR["domain"] = m_maxNumberOfPersons;
+                        newDR["domain"] = (object)DomainProvider.LocalDomain ?? DBNull.Value;
                         m_dtCurGiven.Rows.Add(newDR);
                     }
 
@@ -559,6 +559,10 @@ namespace Bis.Configuration.ACE.Client
                 }
                 else
                 {
+                    foreach (DataRow dr in m_dtCurGiven.Rows)
+                        dr.Delete();
+                    m_aceItfs.DBConnect.SaveTable(m_dtCurGiven);
+                    m_aceItfs.DBConnect.SaveRow(m_drCurUser);
                     m_drCurUser = null;
                 }
 
@@ -679,8 +683,11 @@ namespace Bis.Configuration.ACE.Client
                 m_dtAllProfiles = new DataTable("AllProfiles");
             m_aceItfs.DBConnect.LoadTable(m_dtAllProfiles, "UserProfiles",
                 "Name, Description, UProfileId ", "");
-            m_dtAllProfiles.Columns.Add(new DataColumn("oldGiven", typeof(bool)));
-            m_dtAllProfiles.Columns.Add(new DataColumn("newGiven", typeof(bool)));
+            if (!m_dtAllProfiles.Columns.Contains("oldGiven"))
+            {
+                m_dtAllProfiles.Columns.Add(new DataColumn("oldGiven", typeof(bool)));
+                m_dtAllProfiles.Columns.Add(new DataColumn("newGiven", typeof(bool)));
+            }
             foreach (DataRow dr in m_dtAllProfiles.Rows)
             {
                 dr["oldgiven"] = false;

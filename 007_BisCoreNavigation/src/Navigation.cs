@@ -24,4 +24,29 @@ namespace Bis.Core.Navigation
     public interface INviCompositeItem
     {
     }
+
+    /// <summary>
+    /// A composite item of the navigation tree: its id, its name and the type name of the viewer
+    /// that it opens.
+    /// </summary>
+    public class NviCompositeItem : INviCompositeItem
+    {
+        private NviCompositeItem(Guid id, string name, string viewerType)
+        {
+            Id = id;
+            Name = name;
+            ViewerType = viewerType;
+        }
+
+        public Guid Id { get; }
+
+        public string Name { get; }
+
+        public string ViewerType { get; }
+
+        public static INviCompositeItem DoMake(Guid id, string name, string viewerType)
+        {
+            return new NviCompositeItem(id, name, viewerType);
+        }
+    }
 }

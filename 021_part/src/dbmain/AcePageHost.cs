@@ -58,6 +58,7 @@ namespace dbmain
             new AcePage("PIN code", UserControlPinCode.APPITEM_NAME,
                 c => new DialogModuleViewer(c, a => new UserControlPinCode(a), m => ((UserControlPinCode)m).Discard())),
             new AcePage("Badge forms", "FormsHandling", c => new ConfigViewerFormHandler(c)),
+            new AcePage(OperatorsViewer.Item.Name, "UsrAcc", c => new OperatorsViewer(c)),
         };
 
         private readonly ListBox pageList = new ListBox { Dock = DockStyle.Left, Width = 200, IntegralHeight = false };

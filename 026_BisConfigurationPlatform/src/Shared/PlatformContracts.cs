@@ -123,11 +123,129 @@ namespace Bis.Configuration.Platform.Client
 {
 }
 
+namespace Bis.Configuration.Platform
+{
+    /// <summary>
+    /// An operator of the platform: its account (logon) name and the platform's id for it.
+    /// </summary>
+    public sealed class OperatorAccount
+    {
+        public OperatorAccount(string account, string operatorId)
+        {
+            Account = account;
+            OperatorId = operatorId;
+        }
+
+        public string Account { get; }
+
+        public string OperatorId { get; }
+    }
+
+    public class OperatorEventArgs : EventArgs
+    {
+        public OperatorEventArgs(OperatorAccount operatorAccount)
+        {
+            OperatorAccount = operatorAccount;
+        }
+
+        public OperatorAccount OperatorAccount { get; }
+    }
+
+    /// <summary>
+    /// An operator about to be added: a listener that sets CancelReason refuses it.
+    /// </summary>
+    public class OperatorAddingEventArgs : OperatorEventArgs
+    {
+        public OperatorAddingEventArgs(OperatorAccount operatorAccount)
+            : base(operatorAccount)
+        {
+        }
+
+        public string CancelReason { get; set; }
+    }
+
+    /// <summary>
+    /// An operator about to be renamed to NewAccountName: a listener that sets CancelReason refuses it.
+    /// </summary>
+    public class OperatorChangingEventArgs : OperatorEventArgs
+    {
+        public OperatorChangingEventArgs(OperatorAccount operatorAccount, string newAccountName)
+            : base(operatorAccount)
+        {
+            NewAccountName = newAccountName;
+        }
+
+        public string NewAccountName { get; }
+
+        public string CancelReason { get; set; }
+    }
+
+    public class OperatorRemovingEventArgs : OperatorEventArgs
+    {
+        public OperatorRemovingEventArgs(OperatorAccount operatorAccount)
+            : base(operatorAccount)
+        {
+        }
+    }
+
+    public class OperatorSelectingEventArgs : OperatorEventArgs
+    {
+        public OperatorSelectingEventArgs(OperatorAccount operatorAccount)
+            : base(operatorAccount)
+        {
+        }
+    }
+
+    public delegate void OperatorEventHandler(object sender, OperatorEventArgs e);
+
+    public delegate void OperatorAddingEventHandler(object sender, OperatorAddingEventArgs e);
+
+    public delegate void OperatorChangingEventHandler(object sender, OperatorChangingEventArgs e);
+
+    public delegate void OperatorRemovingEventHandler(object sender, OperatorRemovingEventArgs e);
+
+    public delegate void OperatorSelectingEventHandler(object sender, OperatorSelectingEventArgs e);
+
+    /// <summary>
+    /// The host's service that tells the viewers what happens in its operator list: an operator
+    /// is added, renamed (changed), removed or selected, each announced first (adding, changing,
+    /// removing, selecting).
+    /// </summary>
+    public interface IOperatorViewerEvents
+    {
+        event OperatorAddingEventHandler OperatorAdding;
+        event OperatorEventHandler OperatorAdded;
+        event OperatorChangingEventHandler OperatorChanging;
+        event OperatorEventHandler OperatorChanged;
+        event OperatorRemovingEventHandler OperatorRemoving;
+        event OperatorEventHandler OperatorRemoved;
+        event OperatorSelectingEventHandler OperatorSelecting;
+        event OperatorEventHandler OperatorSelected;
+    }
+}
+
+namespace JalraVio.BIS.Configuration.Platform.Public.Transaction
+{
+}
+
+namespace Bis.Lib.TransactionSupport.ClientTransaction
+{
+}
+
+namespace DataDescription
+{
+}
+
 namespace Bis.Configuration.Platform.Shared.Interface
 {
     public static class PublicDeclares
     {
         public static readonly ConfiguratorID PlatformConfiguratorId = new ConfiguratorID();
+
+        /// <summary>
+        /// The navigation item of the operators.
+        /// </summary>
+        public static readonly Guid GUID_OperatorCompositeItem = new Guid("6c0f3b5e-2a41-4d8e-9b7a-3e5d1f0c8a24");
     }
 
     /// <summary>
