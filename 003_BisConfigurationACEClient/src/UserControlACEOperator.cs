@@ -706,6 +706,7 @@ namespace Bis.Configuration.ACE.Client
             if (dt.Rows.Count == 0)
             {
                 System.Diagnostics.Trace.WriteLine(string.Format("Failed to get user with ExternID '{0}'", sExternId));
+                m_cbGlobalAdmin.Checked = false;
                 return;
             }
             var row = dt.Rows[0];

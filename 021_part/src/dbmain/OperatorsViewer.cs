@@ -161,7 +161,7 @@ namespace dbmain
         }
 
         /// <summary>
-        /// Adds the operator and selects it; gives the reason when it is refused.
+        /// Adds the operator and selects it (the new one is saved with the page); gives the reason when it is refused.
         /// </summary>
         public string AddOperator(string name)
         {
@@ -179,6 +179,8 @@ namespace dbmain
             selected = account;
             ShowSelection(list.Items.Add(account));
             OperatorAdded?.Invoke(this, new OperatorEventArgs(account));
+            OperatorSelecting?.Invoke(this, new OperatorSelectingEventArgs(account));
+            OperatorSelected?.Invoke(this, new OperatorEventArgs(account));
             return null;
         }
 
@@ -219,8 +221,10 @@ namespace dbmain
             account = selected;
             OperatorRemoving?.Invoke(this, new OperatorRemovingEventArgs(account));
             OperatorRemoved?.Invoke(this, new OperatorEventArgs(account));
-            list.Items.Remove(account);
             selected = null;
+            showing = true;
+            list.Items.Remove(account);
+            showing = false;
             SelectOperator(Operators.FirstOrDefault());
             return true;
         }
