@@ -1,4 +1,4 @@
--- The operator pages (003's UserControlACEOperator and UserControlACEOperatorAPI, DomainProvider):
+-- Version 3: the operator pages (003's UserControlACEOperator and UserControlACEOperatorAPI, DomainProvider):
 -- an operator's API access (Parameters: empty no rights, 1 read only, 2 all rights), its global
 -- administrator flag as the page reads it (0 or 1), the platform's id of each operator (ExternId),
 -- the persons an operator can be linked to (ids starting FF are the system's own), and the domain
@@ -26,3 +26,4 @@ INSERT INTO [Persons] ([PersId], [LastName], [FirstName], [DateOfBirth]) VALUES
   ('0000000000000001', 'Miller', 'Anna', '1980-04-12'),
   ('0000000000000002', 'Miller', 'Ben', '1975-09-30'),
   ('0000000000000003', 'Smith', 'Clara', NULL);
+UPDATE [MetaAttributes] SET [Value] = '3' WHERE [Name] = 'SchemaVersion';
