@@ -243,6 +243,12 @@ namespace dbmain
                 ShowSelection(list.Items.IndexOf(selected));
                 return false;
             }
+            // Discarding reads the list again: the operator is looked up there.
+            account = Operators.FirstOrDefault(o => account != null && o.OperatorId == account.OperatorId);
+            if (account == selected)
+            {
+                return true;
+            }
             selected = account;
             ShowSelection(account == null ? -1 : list.Items.IndexOf(account));
             if (account != null)
