@@ -20,7 +20,8 @@ namespace dbmain
     /// operators in the database, whose add, rename, remove and select raise the IOperatorViewerEvents
     /// that it hands to its pages, and beside it the operator page and then its API access page
     /// (made after the operator page, whose row it shares). Save and discard go to the operator
-    /// page, which holds the changes of both.
+    /// page, which holds the changes of both. The signed-in operator adds, renames and removes
+    /// operators with the insert, update and delete rights on the page's app item.
     /// </summary>
     public class OperatorsViewer : IActiveTransactionConfigurationViewer, IOperatorViewerEvents, IConfigurationViewerHost
     {
@@ -37,14 +38,19 @@ namespace dbmain
         private IConfigurationViewerHost host;
         private IConfigurationViewer operatorPage;
         private IConfigurationViewer apiPage;
+        private readonly ACEViewerCreationContext context;
+        private readonly Button addButton;
+        private readonly Button renameButton;
+        private readonly Button removeButton;
         private OperatorAccount selected;
 
         public OperatorsViewer(ACEViewerCreationContext context)
         {
+            this.context = context;
             FlowLayoutPanel buttons = new FlowLayoutPanel { Location = new Point(4, 482), Size = new Size(160, 64) };
-            buttons.Controls.Add(MakeButton("&Add", () => AddOperator(nameBox.Text.Trim())));
-            buttons.Controls.Add(MakeButton("Re&name", () => RenameOperator(nameBox.Text.Trim())));
-            buttons.Controls.Add(MakeButton("Remo&ve", () => RemoveOperator() ? null : ""));
+            buttons.Controls.Add(addButton = MakeButton("&Add", () => AddOperator(nameBox.Text.Trim())));
+            buttons.Controls.Add(renameButton = MakeButton("Re&name", () => RenameOperator(nameBox.Text.Trim())));
+            buttons.Controls.Add(removeButton = MakeButton("Remo&ve", () => RemoveOperator() ? null : ""));
             control.Controls.AddRange(new Control[] { list, nameBox, buttons, tabs });
             list.SelectedIndexChanged += (s, e) => OnListSelection();
         }
@@ -117,6 +123,10 @@ namespace dbmain
             }
             LoadOperators();
             SelectOperator(Operators.FirstOrDefault());
+            UserAuthorizations rights = new UserAuthorizations(context.AppItemShortName);
+            addButton.Enabled = rights.IsInsertAuthorized();
+            renameButton.Enabled = rights.IsUpdateAuthorized();
+            removeButton.Enabled = rights.IsDeleteAuthorized();
         }
 
         public void Deinitialize()
