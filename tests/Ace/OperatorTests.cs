@@ -137,7 +137,7 @@ namespace Tests.Ace
         }
 
         [Fact]
-        public void ReservedNamesAreRefusedOnAddAndRename()
+        public void ReservedAndExistingNamesAreRefused()
         {
             OperatorsViewer viewer = Open();
             Assert.Equal(string.Format(Bis.Configuration.ACE.Client.Properties.Resources.ERR_ADDING_USER, "Administrator"), viewer.AddOperator("Administrator"));
@@ -145,6 +145,8 @@ namespace Tests.Ace
             Select(viewer, "admin");
             Assert.NotNull(viewer.RenameOperator("supervisor"));
             Assert.Equal("admin", viewer.SelectedOperator.Account);
+            Assert.NotNull(viewer.AddOperator("ADMIN"));
+            Assert.Single(viewer.Operators, o => o.Account.ToUpper() == "ADMIN");
             Assert.False(viewer.HasChanges);
         }
 

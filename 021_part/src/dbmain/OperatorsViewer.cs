@@ -31,6 +31,8 @@ namespace dbmain
         public static readonly NviCompositeItemFactoryCollection Factories =
             new NviCompositeItemFactoryCollection(new INviCompositeItemFactory[] { new OperatorCompositeItemFactory() });
 
+        private const string ExistsText = "There is an operator {0} already.";
+
         private readonly Panel control = new Panel { Size = new Size(770, 576) };
         private readonly ListBox list = new ListBox { Location = new Point(8, 8), Size = new Size(150, 440), IntegralHeight = false, DisplayMember = "Account" };
         private readonly TextBox nameBox = new TextBox { Location = new Point(8, 456), Width = 150 };
@@ -179,6 +181,10 @@ namespace dbmain
             {
                 return null;
             }
+            if (Exists(name))
+            {
+                return string.Format(ExistsText, name);
+            }
             OperatorAccount account = new OperatorAccount(name, Guid.NewGuid().ToString("N").ToUpperInvariant());
             OperatorAddingEventArgs adding = new OperatorAddingEventArgs(account);
             OperatorAdding?.Invoke(this, adding);
@@ -202,6 +208,10 @@ namespace dbmain
             if (selected == null || name == "")
             {
                 return null;
+            }
+            if (Exists(name))
+            {
+                return string.Format(ExistsText, name);
             }
             OperatorChangingEventArgs changing = new OperatorChangingEventArgs(selected, name);
             OperatorChanging?.Invoke(this, changing);
@@ -267,6 +277,14 @@ namespace dbmain
                 OperatorSelected?.Invoke(this, new OperatorEventArgs(account));
             }
             return true;
+        }
+
+        /// <summary>
+        /// The platform's operator names are unique, as the database's logon names are.
+        /// </summary>
+        private bool Exists(string name)
+        {
+            return Operators.Any(o => string.Equals(o.Account, name, StringComparison.OrdinalIgnoreCase));
         }
 
         private void LoadOperators()
