@@ -97,17 +97,15 @@ namespace Bis.Configuration.ACE.Client
 
         public override bool SaveChanges()
         {
-            // The dialog validates before the null check below, so calling this after Deinitialize
-            // throws instead of returning false.
+            if (m_inputFieldDlg == null)
+            {
+                return false;
+            }
             if (!m_inputFieldDlg.ValidateChanges())
             {
                 return false;
             }
             if (!base.SaveChanges())
-            {
-                return false;
-            }
-            if (m_inputFieldDlg == null)
             {
                 return false;
             }

@@ -111,7 +111,7 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Configurartion {
 
                 // Items are not escaped, so an item that contains a comma comes back as two items
                 // when read.
-                foreach ( string vlItem in strValueList.Split( new [] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries ) ) {
+                foreach ( string vlItem in strValueList.Split( new [] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries ) ) {
                     if ( !string.IsNullOrEmpty ( strTransformedValueList ) ) {
                         strTransformedValueList += ",";
                     }
@@ -167,7 +167,7 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Configurartion {
         }
 
         /// <summary>
-        /// Reads "min,max" back into the control; parts that do not parse become 0.
+        /// Reads "min,max" back into the control.
         /// </summary>
         public bool ReadNumericRange ( DataRow data , CustomFieldControl control ) {
             control.ValueList = null;
@@ -176,20 +176,19 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Configurartion {
                 strValueList = ( string ) data [ "ValueList" ];
             }
             if ( !string.IsNullOrEmpty ( strValueList ) ) {
-                List < int > numbers = strValueList.Split(',').Select ( x => {
-                                                                            Int32 value;
-                                                                            Int32.TryParse ( x , out value );
-                                                                            return value;
-                                                                        } ).ToList ();
+                string[] parts = strValueList.Split(',');
+                Int32 min, max;
                 // With fewer than two parts the range falls back to 0 up to Int32.MaxValue, for
-                // example "5" gives 0..2147483647.
-                if ( numbers.Count () >= 2 ) {
-                    control.MinNumRange = numbers [ 0 ];
-                    control.MaxNumRange = numbers [ 1 ];
-                } else {
-                    control.MinNumRange = 0;
-                    control.MaxNumRange = Int32.MaxValue;
+                // example "5" gives 0..2147483647; a part that does not parse takes its bound
+                // from that default, so "5,x" gives 5..2147483647.
+                if ( parts.Length < 2 || !Int32.TryParse ( parts [ 0 ] , out min ) ) {
+                    min = 0;
                 }
+                if ( parts.Length < 2 || !Int32.TryParse ( parts [ 1 ] , out max ) ) {
+                    max = Int32.MaxValue;
+                }
+                control.MinNumRange = min;
+                control.MaxNumRange = max;
             }
             return true;
         }

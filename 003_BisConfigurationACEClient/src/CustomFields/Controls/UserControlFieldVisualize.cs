@@ -200,7 +200,7 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Controls
 
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
-			Rectangle clientRect = Bounds;
+			Rectangle clientRect = ClientRectangle;
 			// 1.) background of the whole control are painted by (painting all together to avoid flickering)
 			if (m_DisplayData == null) {
 				using (SolidBrush brush = new SolidBrush(COLOR_EMPTY)) {

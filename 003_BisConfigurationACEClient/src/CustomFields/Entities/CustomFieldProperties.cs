@@ -85,10 +85,6 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Entities
                 ControlWidthInPercent = (short)data["Width"];
                 int field = (int)data["Visible"];
                 IsVisible = (field != 0);
-                if (!IsVisible)
-                {
-                    Console.WriteLine("Id:{0}", this.DatabaseId);
-                }
                 int required = (int)data["Required"];
                 IsRequired = (required != 0);
                 if (data.IsNull("SeqNo"))
