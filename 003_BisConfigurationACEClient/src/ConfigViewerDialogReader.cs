@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Bis.Configuration.ACE.Client.Properties;
 using Bis.Configuration.ACE.Shared;
-using Bis.Configuration.Client.Interface;
-using Bis.WinCore.Interface;
+using Zentavio.WinCore.Interface;
 
 namespace Bis.Configuration.ACE.Client
 {
@@ -145,7 +144,7 @@ namespace Bis.Configuration.ACE.Client
             if (controlDialogReader.Save() == false)
             {
                 // Returning false tells the host that the changes were not stored.
-                MessageBox.Show(Resources.ERR_ON_SAVE, Resources.ERR_MSGBOX_TITLE);
+                MessageBox.Show(string.Format(Resources.ERR_ON_SAVE, creationContext.AppItemShortName), Resources.ERR_MSGBOX_TITLE);
                 return false;
             }
 

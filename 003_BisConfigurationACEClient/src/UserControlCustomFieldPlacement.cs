@@ -44,7 +44,7 @@ namespace Bis.Configuration.ACE.Client
             AllowUserToResizeRows = false, ColumnHeadersVisible = false, RowHeadersVisible = false, MultiSelect = false,
             SelectionMode = DataGridViewSelectionMode.CellSelect, BackgroundColor = Color.White
         };
-        private readonly CustomFieldControl m_fieldEditor = new CustomFieldControl { Dock = DockStyle.Right };
+        private readonly CustomFieldControl m_fieldEditor = new CustomFieldControl { Dock = DockStyle.Left };
         private readonly bool m_viewOnly;
         private readonly bool m_canInsert;
         private readonly bool m_canDelete;
@@ -78,6 +78,7 @@ namespace Bis.Configuration.ACE.Client
             m_btnAdd.Click += (s, e) => AddField();
             m_btnDelete.Click += (s, e) => DeleteField();
             m_grid.CurrentCellChanged += (s, e) => SelectField();
+            m_grid.CellClick += (s, e) => SelectField();
             m_grid.CellMouseDown += OnGridMouseDown;
             m_grid.MouseUp += OnGridMouseUp;
             m_fieldEditor.FieldChanged += (s, e) => RefreshCells();
@@ -344,7 +345,7 @@ namespace Bis.Configuration.ACE.Client
 
         private void SelectField()
         {
-            if (!m_refreshing)
+            if (!m_refreshing && m_grid.CurrentCell != null)
             {
                 m_fieldEditor.ShowField(FieldOf(m_grid.CurrentCell.GetProperty()), CurrentHost);
             }

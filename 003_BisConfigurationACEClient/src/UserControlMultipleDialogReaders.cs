@@ -17,8 +17,8 @@ namespace Bis.Configuration.ACE.Client
     /// <summary>
     /// The card readers that the dialog workstations enrol cards with, per card type: for each
     /// active card type, the readers (a workstation, a reader type of that card type, the reader's
-    /// parameter within its type's range, and the wide range flag). Rows of DialogReaders are
-    /// added, changed and deleted in the grid and written by Save.
+    /// parameter within its type's range, and the wide range flag). Readers are added and removed
+    /// with the buttons and changed in the grid; Save writes them to DialogReaders.
     /// </summary>
     public class UserControlMultipleDialogReaders : DialogModule
     {
@@ -27,8 +27,10 @@ namespace Bis.Configuration.ACE.Client
         private static readonly ILog _logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         private readonly ComboBox m_cboCardType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 240 };
+        private readonly Button m_btnAdd = new Button { Text = "Add", Image = Resources.Add.ToBitmap(), ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Width = 90 };
+        private readonly Button m_btnRemove = new Button { Text = "Remove", Image = Resources.Remove.ToBitmap(), ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Width = 90 };
         private readonly Label m_labMessage = new Label { AutoSize = true, ForeColor = Color.Red, Padding = new Padding(10, 6, 0, 0) };
-        private readonly DataGridView m_grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, BackgroundColor = Color.White };
+        private readonly DataGridView m_grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, BackgroundColor = Color.White };
         private readonly DataGridViewComboBoxColumn m_colWorkstation = new DataGridViewComboBoxColumn { HeaderText = "Workstation", DataPropertyName = "WorkstationId", DisplayMember = "Name", ValueMember = "WorkstationId", Width = 200 };
         private readonly DataGridViewComboBoxColumn m_colReaderType = new DataGridViewComboBoxColumn { HeaderText = "Reader type", DataPropertyName = "ReaderTypeId", DisplayMember = "Name", ValueMember = "ReaderTypeId", Width = 200 };
         private readonly DataGridViewTextBoxColumn m_colParameter = new DataGridViewTextBoxColumn { HeaderText = "Parameter", DataPropertyName = "Parameter", Width = 100 };
@@ -60,17 +62,20 @@ namespace Bis.Configuration.ACE.Client
             FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
             top.Controls.Add(new Label { Text = "Card type:", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
             top.Controls.Add(m_cboCardType);
+            top.Controls.Add(m_btnAdd);
+            top.Controls.Add(m_btnRemove);
             top.Controls.Add(m_labMessage);
             m_grid.Columns.AddRange(m_colWorkstation, m_colReaderType, m_colParameter, m_colWideRange);
             m_grid.ReadOnly = m_viewOnly;
-            m_grid.AllowUserToAddRows = m_canInsert;
-            m_grid.AllowUserToDeleteRows = m_canDelete;
+            m_btnRemove.Enabled = m_canDelete;
             Controls.Add(m_grid);
             Controls.Add(top);
             Size = new Size(700, 400);
             BackColor = Color.White;
 
             m_cboCardType.SelectedIndexChanged += (s, e) => ShowCardType();
+            m_btnAdd.Click += (s, e) => AddReader();
+            m_btnRemove.Click += (s, e) => RemoveReader();
             m_grid.DataError += (s, e) => e.ThrowException = false;
         }
 
@@ -108,7 +113,6 @@ namespace Bis.Configuration.ACE.Client
                 m_workstations = Load("Workstations", "Active <> 0", "Name");
                 m_readers = new DataTable("DialogReaders");
                 AceInterface.DBConnect.LoadTable(m_readers, "DialogReaders", "*", "");
-                m_readers.TableNewRow += OnNewReader;
 
                 m_colWorkstation.DataSource = m_workstations;
                 m_cboCardType.DisplayMember = "Name";
@@ -209,18 +213,45 @@ namespace Bis.Configuration.ACE.Client
             string filter = cardTypeId == null ? "1 = 0" : "CardTypeId = " + cardTypeId;
             m_colReaderType.DataSource = new DataView(m_readerTypes, filter, "Name", DataViewRowState.CurrentRows);
             m_grid.DataSource = new DataView(m_readers, filter, null, DataViewRowState.CurrentRows);
-            m_grid.AllowUserToAddRows = m_canInsert && cardTypeId != null;
+            m_btnAdd.Enabled = m_canInsert && cardTypeId != null;
             m_labMessage.Text = cardTypeId == null ? Resources.ERR_NO_ACTIVE_CARD_TYPE
                 : m_readerTypes.Select(filter).Length == 0 ? Resources.ERR_NO_READERTYPES
                 : m_workstations.Rows.Count == 0 ? Resources.ERR_NO_WORKSTATIONS
                 : "";
         }
 
-        private void OnNewReader(object sender, DataTableNewRowEventArgs e)
+        /// <summary>
+        /// Adds a reader of the selected card type: at the first workstation, of the first reader
+        /// type, with that type's lowest parameter.
+        /// </summary>
+        public DataRow AddReader()
         {
-            e.Row["Id"] = Guid.NewGuid().ToString("N");
-            e.Row["CardTypeId"] = CardTypeId;
-            e.Row["IsWideRange"] = 0;
+            object cardTypeId = CardTypeId;
+            if (cardTypeId == null || !m_canInsert)
+            {
+                return null;
+            }
+            EndEdit();
+            DataRow type = m_readerTypes.Select("CardTypeId = " + cardTypeId, "Name").FirstOrDefault();
+            DataRow reader = m_readers.NewRow();
+            reader["Id"] = Guid.NewGuid().ToString("N");
+            reader["CardTypeId"] = cardTypeId;
+            reader["WorkstationId"] = m_workstations.Rows.Count == 0 ? DBNull.Value : m_workstations.Rows[0]["WorkstationId"];
+            reader["ReaderTypeId"] = type == null ? DBNull.Value : type["ReaderTypeId"];
+            reader["Parameter"] = type == null ? DBNull.Value : type["MinValue"];
+            reader["IsWideRange"] = 0;
+            m_readers.Rows.Add(reader);
+            return reader;
+        }
+
+        public void RemoveReader()
+        {
+            DataRowView reader = m_grid.CurrentRow?.DataBoundItem as DataRowView;
+            if (reader != null && m_canDelete)
+            {
+                EndEdit();
+                reader.Row.Delete();
+            }
         }
 
         private void EndEdit()

@@ -58,6 +58,8 @@ namespace dbmain
             new AcePage("PIN code", UserControlPinCode.APPITEM_NAME,
                 c => new DialogModuleViewer(c, a => new UserControlPinCode(a), m => ((UserControlPinCode)m).Discard())),
             new AcePage("Badge forms", "FormsHandling", c => new ConfigViewerFormHandler(c)),
+            new AcePage("Dialog readers", UserControlMultipleDialogReaders.APPITEM_NAME, c => new ConfigViewerDialogReader(c)),
+            new AcePage("Custom field placement", "DlgCfgPersExtra", c => new ConfigBrowserCustomFieldPlacement(c)),
         };
 
         private readonly ListBox pageList = new ListBox { Dock = DockStyle.Left, Width = 200, IntegralHeight = false };
