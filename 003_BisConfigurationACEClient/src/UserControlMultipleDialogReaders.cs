@@ -77,6 +77,7 @@ namespace Bis.Configuration.ACE.Client
             m_btnAdd.Click += (s, e) => AddReader();
             m_btnRemove.Click += (s, e) => RemoveReader();
             m_grid.DataError += (s, e) => e.ThrowException = false;
+            m_grid.CellFormatting += OnCellFormatting;
         }
 
         protected ACEInterfaces AceInterface
@@ -251,6 +252,22 @@ namespace Bis.Configuration.ACE.Client
             {
                 EndEdit();
                 reader.Row.Delete();
+            }
+        }
+
+        /// <summary>
+        /// Shows the names of the workstation and reader type, as Mono's combo box cells show the
+        /// stored id.
+        /// </summary>
+        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxColumn column = m_grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            DataTable names = column == m_colWorkstation ? m_workstations : column == m_colReaderType ? m_readerTypes : null;
+            DataRow named = names?.Rows.Cast<DataRow>().FirstOrDefault(x => Equals(x[column.ValueMember], e.Value));
+            if (named != null)
+            {
+                e.Value = named["Name"];
+                e.FormattingApplied = true;
             }
         }
 
