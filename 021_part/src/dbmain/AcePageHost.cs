@@ -60,6 +60,7 @@ namespace dbmain
             new AcePage("Badge forms", "FormsHandling", c => new ConfigViewerFormHandler(c)),
             new AcePage("Dialog readers", UserControlMultipleDialogReaders.APPITEM_NAME, c => new ConfigViewerDialogReader(c)),
             new AcePage("Custom field placement", "DlgCfgPersExtra", c => new ConfigBrowserCustomFieldPlacement(c)),
+            new AcePage(OperatorsViewer.Item.Name, "UsrAcc", c => new OperatorsViewer(c)),
         };
 
         private readonly ListBox pageList = new ListBox { Dock = DockStyle.Left, Width = 200, IntegralHeight = false };
