@@ -162,11 +162,13 @@ namespace Bis.Configuration.ACE.Client
                 }
                 else if (type != null && type.CanHaveLimits && !field.IsNull("ValueList"))
                 {
-                    CustomFieldControl range = new CustomFieldControl();
-                    type.ReadValueList(field, range);
-                    if (range.MinNumRange > range.MaxNumRange)
+                    using (CustomFieldControl range = new CustomFieldControl())
                     {
-                        message = Resources.STR_RANGE_INVALID;
+                        type.ReadValueList(field, range);
+                        if (range.MinNumRange > range.MaxNumRange)
+                        {
+                            message = Resources.STR_RANGE_INVALID;
+                        }
                     }
                 }
                 if (message != null)

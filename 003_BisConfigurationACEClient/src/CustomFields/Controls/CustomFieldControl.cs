@@ -60,7 +60,7 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Controls
             AddRow("Min.", m_numMin);
             AddRow("Max.", m_numMax);
             AddRow("Function", m_cboSpecial);
-            AddRow(Resources.STR_OTIS_OPTTION, m_cboOption);
+            AddRow("Option", m_cboOption);
             Controls.Add(m_table);
             Width = 300;
 
