@@ -786,8 +786,9 @@ namespace Bis.Configuration.ACE.Client
         public void DiscardChanges()
         {
             // This restores all fields to the values at the last AcceptChanges (load, activation
-            // or save).
+            // or save), and shows them again, as Activate does.
             _dataTable.RejectChanges();
+            _currencyManager.Refresh();
         }
 
         #endregion

@@ -174,7 +174,7 @@ namespace Tests.Ace
         }
 
         [Fact]
-        public void CodeDataIsSavedToTheParameterStoreAndReadBackAndAnOverRangeValueIsRefused()
+        public void CodeDataIsSavedAndReadBackAndAnOverRangeValueIsRefusedAndDiscarded()
         {
             using (AcePageWindow window = new AcePageWindow("admin"))
             {
@@ -203,6 +203,7 @@ namespace Tests.Ace
                 Assert.False(window.Host.Save());
                 Assert.Equal("499602d2", store.GetStringPar("CardData", "DefaultCodeData"));
                 window.Host.Discard();
+                Assert.Equal("12", AcePageWindow.Find<TextBox>(page, "textBoxVersion").Text);
             }
         }
 
@@ -233,10 +234,12 @@ namespace Tests.Ace
         [Fact]
         public void BadgeFormIsImportedListedExportedAndDeleted()
         {
-            string folder = Path.Combine(Path.GetTempPath(), fixture.Database);
+            // A folder that stays: Mono's file dialog starts in the last one it was shown.
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ace-forms");
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "Visitor.htm");
             File.WriteAllText(file, "<html><body>Visitor</body></html>");
+            File.Delete(Path.Combine(folder, "Exported.htm"));
             new SpcConnect { Workstation = SystemInformation.ComputerName }.SetPar("FormManager", "DefaultFormsPath", folder);
             using (AcePageWindow window = new AcePageWindow("admin"))
             {
@@ -260,7 +263,6 @@ namespace Tests.Ace
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(0L, DatabaseSettings.Scalar(fixture.Database, "SELECT COUNT(*) FROM BadgeForms"));
             }
-            Directory.Delete(folder, true);
         }
 
         [Fact]
