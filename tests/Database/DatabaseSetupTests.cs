@@ -30,10 +30,14 @@ namespace Tests.Database
             return connection;
         }
 
-        public static object Scalar(string database, string sql)
+        public static object Scalar(string database, string sql, string name = null)
         {
             using (SqlConnection connection = Open(database))
-                return new SqlCommand(sql, connection).ExecuteScalar();
+            {
+                var command = new SqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@name", name);
+                return command.ExecuteScalar();
+            }
         }
     }
 
@@ -77,13 +81,13 @@ namespace Tests.Database
             // .rdl step: the report, published through the reporting factory.
             Assert.True(File.Exists(Path.Combine(ReportingMgr.ServerFolder, name, "OperatorRights.rdl")));
             Assert.Contains(@"C:\tmp\" + name, (string)DatabaseSettings.Scalar("master",
-                "SELECT SCHEMA_COMMENT FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = '" + name + "'"));
+                "SELECT SCHEMA_COMMENT FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = @name", name));
 
             Assert.False(Creator(1).createDatabase(out errorId));
             Assert.Equal(-5, errorId);
 
             Assert.True(new DatabaseDeletor(DatabaseSettings.Server, name, DatabaseSettings.Login, DatabaseSettings.Password).deleteDatabase(out errorId));
-            Assert.Null(DatabaseSettings.Scalar("master", "SELECT SCHEMA_NAME FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = '" + name + "'"));
+            Assert.Null(DatabaseSettings.Scalar("master", "SELECT SCHEMA_NAME FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = @name", name));
         }
 
         [Fact]
@@ -91,7 +95,7 @@ namespace Tests.Database
         {
             int errorId;
             Assert.True(Creator(0).createDatabase(out errorId));
-            Assert.Null(DatabaseSettings.Scalar("master", "SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = '" + name + "'"));
+            Assert.Null(DatabaseSettings.Scalar("master", "SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = @name", name));
 
             Assert.True(Upgrader(1).upgradeDatabase(out errorId));
             Assert.Equal(0, errorId);
