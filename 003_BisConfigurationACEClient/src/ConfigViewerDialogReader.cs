@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Bis.Configuration.ACE.Client.Properties;
 using Bis.Configuration.ACE.Shared;
+using Bis.Configuration.Client.Interface;
 using Zentavio.WinCore.Interface;
 
 namespace Bis.Configuration.ACE.Client

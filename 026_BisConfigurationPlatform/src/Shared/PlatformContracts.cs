@@ -119,6 +119,10 @@ namespace Bis.Configuration.Client
 {
 }
 
+namespace Bis.Configuration.Client.Interface
+{
+}
+
 namespace Bis.Configuration.Platform.Client
 {
 }
