@@ -301,36 +301,33 @@ namespace dbmain
     /// A page of the dialog framework (DialogModule) as a viewer, doing what the native module
     /// that hosted it did: checks the operator's right to the page's app item, makes and
     /// initializes the page once, activates and deactivates it, drives its changes and terminates
-    /// it at the end.
+    /// it at the end. The viewers' base sets the operator and checks the database first.
     /// </summary>
-    public class DialogModuleViewer : IActiveTransactionConfigurationViewer
+    public class DialogModuleViewer : BaseACEConfigViewer
     {
-        private readonly ACEViewerCreationContext creationContext;
         private readonly Func<UserAuthorizations, DialogModule> create;
         private readonly Action<DialogModule> discard;
         private DialogModule module;
 
         public DialogModuleViewer(ACEViewerCreationContext creationContext, Func<UserAuthorizations, DialogModule> create, Action<DialogModule> discard)
+            : base(creationContext)
         {
-            this.creationContext = creationContext;
             this.create = create;
             this.discard = discard;
         }
 
-        public Control Control
+        public override Control Control
         {
             get { return module; }
         }
 
-        public bool HasChanges
+        public override bool HasChanges
         {
             get { return module.HasChanges(); }
         }
 
-        public void Initialize(IConfigurationViewerHost host)
+        public override void Initialize(IConfigurationViewerHost host)
         {
-            IAuthenticationInfoService auth = (IAuthenticationInfoService)host.GetService(typeof(IAuthenticationInfoService));
-            ACEInterfaces.OperatorName = auth.Credentials.Id;
             if (!new ACEInterfaces().CanConnectToSpc())
             {
                 throw new ConfigurationViewerException(ConfigurationViewerException.ReasonOfFailure.ConnectionFailure);
@@ -347,32 +344,34 @@ namespace dbmain
             }
         }
 
-        public void Deinitialize()
+        public override void Deinitialize()
         {
             module.Terminate();
         }
 
-        public void Activate(object context)
+        public override void Activate(object context)
         {
+            base.Activate(context);
             module.Activate();
         }
 
-        public void Deactivate()
+        public override void Deactivate()
         {
+            base.Deactivate();
             module.Deactivate();
         }
 
-        public bool ValidateChanges()
+        public override bool ValidateChanges()
         {
             return module.ValidateChanges();
         }
 
-        public bool SaveChanges()
+        public override bool SaveChanges()
         {
             return module.Save();
         }
 
-        public void DiscardChanges()
+        public override void DiscardChanges()
         {
             discard(module);
         }
