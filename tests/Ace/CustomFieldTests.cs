@@ -9,6 +9,7 @@ using Bis.Configuration.ACE.Client.CustomFields.Controls;
 using Bis.Configuration.ACE.Client.CustomFields.Entities;
 using Bis.Configuration.ACE.Client.CustomFields.Objects;
 using Bis.Configuration.ACE.Client;
+using Bis.Configuration.ACE.Shared;
 using Xunit;
 
 namespace Tests.Ace
@@ -198,11 +199,11 @@ namespace Tests.Ace
     }
 
     [Collection("WinForms")]
-    public class CustomFieldPlacementTests
+    public class CustomFieldPlacementTests : IClassFixture<AceFixture>
     {
         public CustomFieldPlacementTests()
         {
-            CustomFieldDatabase.Use();
+            ACEInterfaces.OperatorName = "admin";
         }
 
         [Fact]

@@ -1,14 +1,9 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Bis.Configuration.ACE.Shared;
 using Bis.Configuration.Platform.DataDescription;
-using DatabaseInstallDll;
 using dbmain;
-using Microsoft.Data.SqlClient;
-using Tests.Database;
 using Xunit;
 
 namespace Tests.Ace
@@ -18,20 +13,13 @@ namespace Tests.Ace
     /// of the catalogue's newest version, through the stand-ins of their controls.
     /// </summary>
     [Collection("WinForms")]
-    public class DeviceAndDialogPagesTests : IDisposable
+    public class DeviceAndDialogPagesTests : IClassFixture<AceFixture>, IDisposable
     {
-        private readonly string name = "i8_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly Form form = new Form();
         private readonly AcePageHost host = new AcePageHost("admin");
 
         public DeviceAndDialogPagesTests()
         {
-            ArrayList versions = DatabaseScriptHelper.Metadata["ACE"].SortedVersions;
-            int errorId;
-            Assert.True(new DatabaseCreator(DatabaseSettings.Server, name, @"C:\tmp\", name, 10, 5, DatabaseSettings.Login,
-                DatabaseSettings.Password, "utf8mb4_general_ci", "ACE", (int)versions[versions.Count - 1]).createDatabase(out errorId));
-            DBConnect.ConnectionString = new SqlConnectionStringBuilder
-                { DataSource = DatabaseSettings.Server, InitialCatalog = name, UserID = DatabaseSettings.Login, Password = DatabaseSettings.Password }.ConnectionString;
             form.Controls.Add(host);
             form.Show();
         }
@@ -41,9 +29,6 @@ namespace Tests.Ace
             host.Discard();
             host.Open(null);
             form.Dispose();
-            DBConnect.ConnectionString = null;
-            using (SqlConnection connection = DatabaseSettings.Open("master"))
-                new SqlCommand("DROP DATABASE IF EXISTS [" + name + "]", connection).ExecuteNonQuery();
         }
 
         private void Open(string title)

@@ -1,66 +1,26 @@
 using System;
-using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Bis.Configuration;
 using Bis.Configuration.ACE.Client;
 using Bis.Configuration.ACE.Shared;
-using DatabaseInstallDll;
 using dbmain;
-using Microsoft.Data.SqlClient;
 using Microsoft.Win32;
 using Tests.Database;
 using Xunit;
 
 namespace Tests.Ace
 {
-    /// <summary>A database of the catalogue up to version 3 (the operator tables), for the ACE pages.</summary>
-    public sealed class OperatorDatabase : IDisposable
-    {
-        public readonly string Name = "i7_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        public OperatorDatabase()
-        {
-            int errorId;
-            Assert.True(new DatabaseCreator(DatabaseSettings.Server, Name, @"C:\tmp\", Name, 10, 5, DatabaseSettings.Login, DatabaseSettings.Password,
-                "utf8mb4_general_ci", "ACE", 3).createDatabase(out errorId));
-            var builder = new DbConnectionStringBuilder();
-            builder["Data Source"] = DatabaseSettings.Server;
-            builder["Initial Catalog"] = Name;
-            builder["User ID"] = DatabaseSettings.Login;
-            builder["Password"] = DatabaseSettings.Password;
-            DBConnect.ConnectionString = builder.ConnectionString;
-        }
-
-        public object Sql(string sql, params object[] values)
-        {
-            using (SqlConnection connection = DatabaseSettings.Open(Name))
-            {
-                var command = new SqlCommand(sql, connection);
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                return command.ExecuteScalar();
-            }
-        }
-
-        public void Dispose()
-        {
-            DBConnect.ConnectionString = null;
-            using (SqlConnection connection = DatabaseSettings.Open("master"))
-                new SqlCommand("DROP DATABASE IF EXISTS [" + Name + "]", connection).ExecuteNonQuery();
-        }
-    }
-
     /// <summary>The operators entry of the main window's ACE configuration: its list and the operator and API access pages.</summary>
     [Collection("WinForms")]
-    public class OperatorTests : IClassFixture<OperatorDatabase>, IDisposable
+    public class OperatorTests : IClassFixture<AceFixture>, IDisposable
     {
-        private readonly OperatorDatabase db;
+        private readonly AceFixture db;
         private Form form;
         private AcePageHost host;
 
-        public OperatorTests(OperatorDatabase db)
+        public OperatorTests(AceFixture db)
         {
             this.db = db;
         }
@@ -108,8 +68,8 @@ namespace Tests.Ace
         [Fact]
         public void ProfileAndPersonAreSavedWithTheDomainAndReadBack()
         {
-            db.Sql("DELETE FROM Hierarchy");
-            db.Sql("INSERT INTO Hierarchy (Servername, Domain) VALUES (@p0, 7)", Environment.MachineName.ToUpper());
+            DatabaseSettings.Scalar(db.Database, "DELETE FROM Hierarchy");
+            DatabaseSettings.Scalar(db.Database, "INSERT INTO Hierarchy (Servername, Domain) VALUES (@name, 7)", Environment.MachineName.ToUpper());
             OperatorsViewer viewer = Open();
             Assert.Null(viewer.AddOperator("i7anna"));
             GiveProfile("Viewers");
@@ -133,7 +93,7 @@ namespace Tests.Ace
             Assert.Equal(new[] { "Viewers" }, Field<ListView>(page, "m_listViewGiven").Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal("0000000000000001", page.UserRow["PersId"]);
             Assert.Contains("Miller, Anna", Field<Label>(page, "m_labelUserPersonState").Text);
-            Assert.Equal((short)7, db.Sql("SELECT utp.Domain FROM Users u, UsersToProfiles utp WHERE u.LogonName = @p0 AND utp.UserId = u.UserId", "i7anna"));
+            Assert.Equal((short)7, DatabaseSettings.Scalar(db.Database, "SELECT utp.Domain FROM Users u, UsersToProfiles utp WHERE u.LogonName = @name AND utp.UserId = u.UserId", "i7anna"));
         }
 
         [Fact]
@@ -157,7 +117,7 @@ namespace Tests.Ace
             Assert.Null(viewer.AddOperator("i7api"));
             Field<RadioButton>(ApiPage(viewer), "m_rbAllRights").Checked = true;
             Assert.True(host.Save());
-            Assert.Equal("2", db.Sql("SELECT Parameters FROM Users WHERE LogonName = @p0", "i7api"));
+            Assert.Equal("2", DatabaseSettings.Scalar(db.Database, "SELECT Parameters FROM Users WHERE LogonName = @name", "i7api"));
 
             viewer = Open();
             Select(viewer, "i7api");
@@ -165,7 +125,7 @@ namespace Tests.Ace
             Field<RadioButton>(ApiPage(viewer), "m_rbNoRights").Checked = true;
             Assert.True(viewer.HasChanges);
             Assert.True(host.Save());
-            Assert.Equal(DBNull.Value, db.Sql("SELECT Parameters FROM Users WHERE LogonName = @p0", "i7api"));
+            Assert.Equal(DBNull.Value, DatabaseSettings.Scalar(db.Database, "SELECT Parameters FROM Users WHERE LogonName = @name", "i7api"));
         }
 
         [Fact]
@@ -175,15 +135,15 @@ namespace Tests.Ace
             Assert.Null(viewer.AddOperator("i7ben"));
             GiveProfile("Viewers");
             Assert.True(host.Save());
-            object userId = db.Sql("SELECT UserId FROM Users WHERE LogonName = @p0", "i7ben");
+            string userId = (string)DatabaseSettings.Scalar(db.Database, "SELECT UserId FROM Users WHERE LogonName = @name", "i7ben");
 
             Assert.Null(viewer.RenameOperator("i7bert"));
             Assert.True(host.Save());
-            Assert.Equal("i7bert", db.Sql("SELECT LogonName FROM Users WHERE UserId = @p0", userId));
+            Assert.Equal("i7bert", DatabaseSettings.Scalar(db.Database, "SELECT LogonName FROM Users WHERE UserId = @name", userId));
 
             Assert.True(viewer.RemoveOperator());
-            Assert.Equal(0L, db.Sql("SELECT COUNT(*) FROM Users WHERE UserId = @p0", userId));
-            Assert.Equal(0L, db.Sql("SELECT COUNT(*) FROM UsersToProfiles WHERE UserId = @p0", userId));
+            Assert.Equal(0L, DatabaseSettings.Scalar(db.Database, "SELECT COUNT(*) FROM Users WHERE UserId = @name", userId));
+            Assert.Equal(0L, DatabaseSettings.Scalar(db.Database, "SELECT COUNT(*) FROM UsersToProfiles WHERE UserId = @name", userId));
             Assert.DoesNotContain(viewer.Operators, o => o.Account == "i7bert");
             Assert.Equal("admin", viewer.SelectedOperator.Account);
             Assert.False(viewer.HasChanges);
@@ -196,14 +156,14 @@ namespace Tests.Ace
             Environment.SetEnvironmentVariable("PROCESS_SPACE", "I7_TEST");
             try
             {
-                db.Sql("DELETE FROM Hierarchy");
+                DatabaseSettings.Scalar(db.Database, "DELETE FROM Hierarchy");
                 new ACEInterfaces().SpcConnect.SetPar("GLOBAL", "DOMAIN", 5);
                 DomainProvider.Clear();
                 string sql = "a=1";
                 DomainProvider.SQLAppendDomainFilter(ref sql, "t");
                 Assert.Equal("a=1 AND t.[DOMAIN] = 5 ", sql);
 
-                db.Sql("INSERT INTO Hierarchy (Servername, Domain) VALUES (@p0, 7)", Environment.MachineName.ToUpper());
+                DatabaseSettings.Scalar(db.Database, "INSERT INTO Hierarchy (Servername, Domain) VALUES (@name, 7)", Environment.MachineName.ToUpper());
                 DomainProvider.Clear();
                 sql = "";
                 DomainProvider.SQLAppendDomainFilter(ref sql);
