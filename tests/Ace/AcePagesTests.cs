@@ -250,7 +250,7 @@ namespace Tests.Ace
                 AcePageWindow.Answer("Open", file);
                 AcePageWindow.Find<Button>(page, "btnImport").PerformClick();
                 Assert.Equal("Visitor", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Filename"].Value);
-                Assert.Equal("FF0000D300000002", DatabaseSettings.Scalar(fixture.Database, "SELECT Clientid FROM BadgeForms WHERE Filename = 'Visitor'"));
+                Assert.Equal("FF0000D300000002", DatabaseSettings.Scalar(fixture.Database, "SELECT Clientid FROM BadgeForms WHERE Filename = @name", "Visitor"));
 
                 AcePageWindow.Select(grid.Rows[0].Cells["Filename"]);
                 AcePageWindow.Answer("Save", Path.Combine(folder, "Exported.htm"));
