@@ -28,7 +28,6 @@ namespace Microsoft.Data.SqlClient
         public bool Pooling { get { return bool.Parse(Get("Pooling", "True")); } set { this["Pooling"] = value; } }
         public bool Encrypt { get { return bool.Parse(Get("Encrypt", "True")); } set { this["Encrypt"] = value; } }
         public bool TrustServerCertificate { get { return bool.Parse(Get("TrustServerCertificate", "False")); } set { this["TrustServerCertificate"] = value; } }
-        public int ConnectTimeout { get { return int.Parse(Get("Connect Timeout", "15")); } set { this["Connect Timeout"] = value; } }
 
         private string Get(string key, string fallback)
         {
@@ -43,7 +42,6 @@ namespace Microsoft.Data.SqlClient
             {
                 Pooling = Pooling,
                 Database = string.Equals(InitialCatalog, "master", StringComparison.OrdinalIgnoreCase) ? "" : InitialCatalog,
-                ConnectionTimeout = (uint)ConnectTimeout,
                 // MariaDB offers TLS only where it is set up with a certificate.
                 SslMode = MySqlSslMode.Preferred,
                 AllowUserVariables = true,
@@ -72,14 +70,12 @@ namespace Microsoft.Data.SqlClient
 
     public sealed class SqlException : DbException
     {
-        internal SqlException(string message, int number) : base(message) { Number = number; }
-
-        public int Number { get; private set; }
+        internal SqlException(string message) : base(message) { }
 
         internal static T Run<T>(Func<T> call)
         {
             try { return call(); }
-            catch (MySqlException ex) { throw new SqlException(ex.Message, ex.Number); }
+            catch (MySqlException ex) { throw new SqlException(ex.Message); }
         }
 
         internal static void Run(Action call)
@@ -132,8 +128,7 @@ namespace Microsoft.Data.SqlClient
         }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return BeginTransaction(isolationLevel); }
 
-        public new SqlCommand CreateCommand() { return new SqlCommand(null, this); }
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new SqlCommand(null, this); }
 
         protected override void Dispose(bool disposing)
         {
@@ -276,61 +271,6 @@ namespace Microsoft.Data.SqlClient
         }
     }
 
-    public sealed class SqlDataAdapter : DbDataAdapter
-    {
-        public SqlDataAdapter() { }
-        public SqlDataAdapter(SqlCommand selectCommand) { SelectCommand = selectCommand; }
-        public SqlDataAdapter(string selectCommandText, SqlConnection connection) : this(new SqlCommand(selectCommandText, connection)) { }
-
-        public new SqlCommand SelectCommand { get { return (SqlCommand)base.SelectCommand; } set { base.SelectCommand = value; } }
-        public new SqlCommand InsertCommand { get { return (SqlCommand)base.InsertCommand; } set { base.InsertCommand = value; } }
-        public new SqlCommand UpdateCommand { get { return (SqlCommand)base.UpdateCommand; } set { base.UpdateCommand = value; } }
-        public new SqlCommand DeleteCommand { get { return (SqlCommand)base.DeleteCommand; } set { base.DeleteCommand = value; } }
-
-        internal event EventHandler<RowUpdatingEventArgs> RowUpdating;
-
-        protected override void OnRowUpdating(RowUpdatingEventArgs value)
-        {
-            if (RowUpdating != null)
-                RowUpdating(this, value);
-        }
-    }
-
-    /// <summary>Builds the insert, update and delete statements of a SqlDataAdapter from its select.</summary>
-    public sealed class SqlCommandBuilder : DbCommandBuilder
-    {
-        private SqlDataAdapter handled;
-
-        public SqlCommandBuilder()
-        {
-            QuotePrefix = "`";
-            QuoteSuffix = "`";
-        }
-
-        public SqlCommandBuilder(SqlDataAdapter adapter) : this() { DataAdapter = adapter; }
-
-        public new SqlCommand GetInsertCommand() { return (SqlCommand)base.GetInsertCommand(); }
-        public new SqlCommand GetUpdateCommand() { return (SqlCommand)base.GetUpdateCommand(); }
-        public new SqlCommand GetDeleteCommand() { return (SqlCommand)base.GetDeleteCommand(); }
-
-        protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, StatementType statementType, bool whereClause) { }
-        protected override string GetParameterName(int parameterOrdinal) { return "@p" + parameterOrdinal; }
-        protected override string GetParameterName(string parameterName) { return "@" + parameterName; }
-        protected override string GetParameterPlaceholder(int parameterOrdinal) { return "@p" + parameterOrdinal; }
-
-        protected override void SetRowUpdatingHandler(DbDataAdapter adapter)
-        {
-            // Called with the adapter being left and with the one being taken on.
-            if (handled != null)
-                handled.RowUpdating -= OnRowUpdating;
-            handled = adapter == handled ? null : (SqlDataAdapter)adapter;
-            if (handled != null)
-                handled.RowUpdating += OnRowUpdating;
-        }
-
-        private void OnRowUpdating(object sender, RowUpdatingEventArgs e) { RowUpdatingHandler(e); }
-    }
-
     /// <summary>
     /// SQL Server's extended procedures that 025 calls, answered from the database host's file system
     /// (this machine): the root file system is drive C, so "C:\var\lib\" is /var/lib.
@@ -356,8 +296,7 @@ namespace Microsoft.Data.SqlClient
                 }
                 else
                 {
-                    string argument = call.Groups[2].Value;
-                    string dir = argument.StartsWith("@") ? Convert.ToString(command.Parameters[argument].Value) : Regex.Replace(argument, @"^N?'(.*)'$", "$1").Replace("''", "'");
+                    string dir = Convert.ToString(command.Parameters[call.Groups[2].Value].Value);
                     table.Columns.Add("subdirectory", typeof(string));
                     foreach (string sub in Directory.GetDirectories(LocalPath(dir)).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal))
                         table.Rows.Add(sub);
@@ -365,7 +304,7 @@ namespace Microsoft.Data.SqlClient
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
-                throw new SqlException(ex.Message, 0);
+                throw new SqlException(ex.Message);
             }
             return table.CreateDataReader();
         }
