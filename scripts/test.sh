@@ -10,8 +10,8 @@ done
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
 rm -f TestResults.xml
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -parallel none -xml TestResults.xml "$@" | tee /tmp/xunit-out.txt
-rc=${PIPESTATUS[0]}
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -parallel none -xml TestResults.xml "$@"
+rc=$?
 set -e
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
