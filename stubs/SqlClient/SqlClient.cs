@@ -3,8 +3,7 @@
 // NO_BACKSLASH_ESCAPES, so [name] quoting works and backslashes in strings stand as they are).
 // SQL Server's "master" catalogue is the server itself here (no default database), and the extended
 // procedures xp_fixeddrives and xp_subdirs answer from this machine's file system, which is the
-// database host. Connections ignore a command's transaction (IgnoreCommandTransaction) and allow
-// user variables in scripts.
+// database host.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -44,8 +43,6 @@ namespace Microsoft.Data.SqlClient
                 Database = string.Equals(InitialCatalog, "master", StringComparison.OrdinalIgnoreCase) ? "" : InitialCatalog,
                 // MariaDB offers TLS only where it is set up with a certificate.
                 SslMode = MySqlSslMode.Preferred,
-                AllowUserVariables = true,
-                IgnoreCommandTransaction = true,
             };
             if (IntegratedSecurity)
             {
