@@ -57,7 +57,6 @@ namespace DatabaseInstallDll
                         {
                             String version = Path.GetFileName(versionFolder);
                             catalogue[type].Gen(version);
-                            catalogue[type][version].VersionNumber = int.Parse(version);
                             foreach (String file in Directory.GetFiles(versionFolder))
                                 catalogue[type][version].Gen(Path.GetFileName(file));
                         }
