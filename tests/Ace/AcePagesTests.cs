@@ -157,6 +157,7 @@ namespace Tests.Ace
 
         public void Dispose()
         {
+            Host.Discard();
             Host.Open(null);
             form.Close();
             form.Dispose();
