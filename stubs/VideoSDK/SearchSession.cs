@@ -236,8 +236,7 @@ namespace Ixdalin.VideoSDK.MediaDatabase
                     DateTime cellStart = m_start.AddSeconds(col * Granularity);
                     DateTime cellEnd = cellStart.AddSeconds(Granularity);
                     TimelineRowInfo info = timeline.m_rows[row];
-                    timeline.m_cells[row, col] = events.Exists(r => r.TrackID == info.TrackID && r.EventType == info.EventType
-                        && (r.EndTime == null ? r.StartTime.UTC >= cellStart && r.StartTime.UTC < cellEnd : r.StartTime.UTC < cellEnd && r.EndTime.UTC > cellStart));
+                    timeline.m_cells[row, col] = events.Exists(r => r.TrackID == info.TrackID && r.EventType == info.EventType && r.Overlaps(cellStart, cellEnd));
                 }
             }
             return timeline;
