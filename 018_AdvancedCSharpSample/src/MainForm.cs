@@ -28,7 +28,6 @@ namespace AdvancedCSharpSample
         public List<OutputChannel> m_outputChannels = new List<OutputChannel>();
         public MediaFileWriterClass m_mediaFileWriter = new MediaFileWriterClass();
         private StateDeviceConnector m_connectorState;
-        private AudioStream m_audioStream = null;
         private int m_nextCameo = 0;
 
         private TreeView d_deviceTree = new TreeView();
@@ -196,7 +195,6 @@ namespace AdvancedCSharpSample
 
         public void AssignAudioStream(AudioStream audioStream)
         {
-            m_audioStream = audioStream;
             d_audio.Text = "Audio: [" + audioStream.Track.TrackID + "] " + audioStream.Track.Name + ", volume " + audioStream.Volume + "%";
         }
 
