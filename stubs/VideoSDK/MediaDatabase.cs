@@ -97,7 +97,7 @@ namespace Ixdalin.VideoSDK.MediaDatabase
 
         public MediaSession GetMediaSession(PlaybackController controller)
         {
-            return new MediaSession(this, controller);
+            return new MediaSession(this);
         }
     }
 

@@ -31,24 +31,22 @@ namespace Ixdalin.VideoSDK
     /// <summary>A stream of one media type of a track, as a media session hands it out.</summary>
     public class MediaStream
     {
-        internal MediaStream(MediaDatabase.Track track, MediaDatabase.MediaTypeEnum mediaType, MediaDatabase.PlaybackController controller)
+        internal MediaStream(MediaDatabase.Track track, MediaDatabase.MediaTypeEnum mediaType)
         {
             Track = track;
             MediaType = mediaType;
-            Controller = controller;
         }
 
         public MediaDatabase.Track Track { get; private set; }
         public MediaDatabase.MediaTypeEnum MediaType { get; private set; }
-        public MediaDatabase.PlaybackController Controller { get; private set; }
     }
 
     public class AudioStream : MediaStream
     {
         private int m_volume = 100;
 
-        internal AudioStream(MediaDatabase.Track track, MediaDatabase.PlaybackController controller)
-            : base(track, MediaDatabase.MediaTypeEnum.MT_Audio, controller)
+        internal AudioStream(MediaDatabase.Track track)
+            : base(track, MediaDatabase.MediaTypeEnum.MT_Audio)
         {
         }
 
@@ -67,23 +65,23 @@ namespace Ixdalin.VideoSDK
         }
     }
 
-    /// <summary>Replays one track under a playback controller; it keeps its streams.</summary>
+    /// <summary>Replays one track (under the playback controller it was asked for); it keeps its streams.</summary>
     public class MediaSession
     {
         private readonly MediaStream m_video;
         private readonly AudioStream m_audio;
 
-        internal MediaSession(MediaDatabase.Track track, MediaDatabase.PlaybackController controller)
+        internal MediaSession(MediaDatabase.Track track)
         {
             for (int slot = 0; slot < 2; slot++)
             {
                 if (track.get_MediaType(slot) == MediaDatabase.MediaTypeEnum.MT_Video)
                 {
-                    m_video = new MediaStream(track, MediaDatabase.MediaTypeEnum.MT_Video, controller);
+                    m_video = new MediaStream(track, MediaDatabase.MediaTypeEnum.MT_Video);
                 }
                 else if (track.get_MediaType(slot) == MediaDatabase.MediaTypeEnum.MT_Audio)
                 {
-                    m_audio = new AudioStream(track, controller);
+                    m_audio = new AudioStream(track);
                 }
             }
         }
