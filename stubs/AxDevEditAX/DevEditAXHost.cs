@@ -130,11 +130,6 @@ namespace AxDevEditAXLib
             return 1;
         }
 
-        public void SetPos(uint x, uint y, uint width, uint height)
-        {
-            SetBounds((int)x, (int)y, (int)width, (int)height);
-        }
-
         /// <summary>
         /// The detectors of every view: with ModifiedOnly those added, changed or deleted since the
         /// last save, else all of them. A deleted detector reports the values it was saved with.

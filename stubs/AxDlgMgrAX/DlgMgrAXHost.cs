@@ -104,11 +104,6 @@ namespace AxDLGMGRAXLib
             return true;
         }
 
-        public void SetPos(uint x, uint y, uint width, uint height)
-        {
-            SetBounds((int)x, (int)y, (int)width, (int)height);
-        }
-
         private void ShowNode()
         {
             string text;
