@@ -198,8 +198,8 @@ namespace Ixdalin.Licensing.Server
                         {
                             var licName = licDef.PathName;
                             // Only the text after the last directory separator is kept as the key;
-                            // for "a\\b\\Item" the key is "Item". With no separator, LastIndexOf
-                            // gives -1 and the whole name is kept.
+                            // for the folder a/b/Item (a\b\Item on Windows) the key is "Item". With
+                            // no separator, LastIndexOf gives -1 and the whole name is kept.
                             int index = licName.LastIndexOf(Path.DirectorySeparatorChar);
                             licName = licName.Substring(index + 1);
                             // The same license name from two active bundles aborts the whole load;
