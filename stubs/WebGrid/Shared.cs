@@ -51,18 +51,7 @@ namespace Infragistics.WebUI.Shared
 			bool listed, ProductType productType, byte majorVersion, byte minorVersion)
 			: base(productName, productType)
 		{
-			RegistryPath = registryPath;
-			ProductCode = productCode;
-			ProductId = productId;
-			Listed = listed;
-			Version = new Version(majorVersion, minorVersion);
 		}
-
-		public string RegistryPath { get; private set; }
-		public string ProductCode { get; private set; }
-		public Guid ProductId { get; private set; }
-		public bool Listed { get; private set; }
-		public Version Version { get; private set; }
 	}
 
 	public enum MessageBoxButtons { YesNo = 4 }
