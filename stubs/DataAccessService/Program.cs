@@ -46,6 +46,9 @@ namespace DataAccessServiceStub {
             s_data = XElement.Load(dataFile);
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
             ServiceHost host = new ServiceHost(typeof(DataAccessService));
+            // One session at a time: Mono's net.tcp listener can drop a connection that arrives while a refused
+            // session's channel is still closing, and the connectors open their sessions one after another anyway.
+            host.Description.Behaviors.Add(new System.ServiceModel.Description.ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
             host.AddServiceEndpoint(typeof(ISessionLogon), binding, Address);
             host.AddServiceEndpoint(typeof(V450.IDataAccessService), binding, Address);
             if (s_version != "4.50") {
