@@ -1393,12 +1393,13 @@ namespace AdvancedCSharpSample
 		private void m_btnTrackOperations_Click(object sender, System.EventArgs e)
 		{
 			MainForm.s_mainForm.LogUserMessage("MediaDatabaseForm", "m_btnTrackOperations_Click", d_btnTrackOperations.Text, 1);
-			// The dialog is created once and reused. OnMDBProgress routes track operation progress
-			// to this instance.
-			if (m_SelectTrackForm == null)
+			// The dialog is made anew each time, so it lists the tracks of the latest track search.
+			// OnMDBProgress routes track operation progress to this instance.
+			if (m_SelectTrackForm != null)
 			{
-				m_SelectTrackForm = new SelectTrackForm(this);
+				m_SelectTrackForm.Dispose();
 			}
+			m_SelectTrackForm = new SelectTrackForm(this);
 			m_SelectTrackForm.ShowDialog();
 		}
 

@@ -155,7 +155,7 @@ namespace Ixdalin.VideoSDK.Device
 
 namespace Ixdalin.VideoSDK.Live
 {
-    /// <summary>A channel of a device's video output (a monitor); it shows the stream connected last.</summary>
+    /// <summary>A channel of a device's video output (a monitor); it shows the stream connected last (a missing stream is not connected).</summary>
     public class VideoOutputChannel : GCALib.IVideoOutputChannel
     {
         internal VideoOutputChannel(string name)
@@ -169,6 +169,10 @@ namespace Ixdalin.VideoSDK.Live
 
         public void ConnectTo(MediaStream stream, int index)
         {
+            if (stream == null)
+            {
+                return;
+            }
             Stream = stream;
             if (Connected != null)
             {

@@ -232,6 +232,48 @@ namespace Tests.Video
                 dialog.Close();
             }
         }
+
+        [Fact]
+        public void TheDialogActsOnTheTracksOfTheLatestSearch()
+        {
+            using (VideoSample sample = new VideoSample())
+            {
+                Button operations = VideoSample.Find<Button>(sample.Form, "d_btnTrackOperations");
+                sample.Search("d_radioTrack");
+                sample.Form.BeginInvoke((Action)(() => sample.Form.m_SelectTrackForm.Close()));
+                operations.PerformClick();
+                sample.SetRange(DateTime.Now.AddMinutes(-30), DateTime.Now);
+                sample.Search("d_radioTrack");
+                object[] listed = null;
+                sample.Form.BeginInvoke((Action)(() =>
+                {
+                    SelectTrackForm dialog = sample.Form.m_SelectTrackForm;
+                    listed = VideoSample.Find<ListBox>(dialog, "d_lbTracks").Items.Cast<object>().ToArray();
+                    VideoSample.Find<Button>(dialog, "d_btnProtectTrack").PerformClick();
+                    dialog.Close();
+                }));
+                operations.PerformClick();
+                VideoSample.Pump(() => sample.MessageBoxes.Count > 0);
+                Assert.Equal(new object[] { "[2] Camera 2 Parking" }, listed);
+                VideoSample.Find<CheckBox>(sample.Form, "d_chkProtected").Checked = true;
+                Assert.Contains("2\tProtected", sample.Search("d_radioEvent"));
+            }
+        }
+
+        [Fact]
+        public void VideoOutputOfATrackWithoutVideoConnectsNothing()
+        {
+            using (VideoSample sample = new VideoSample())
+            {
+                sample.Search("d_radioTrack");
+                SelectTrackForm dialog = new SelectTrackForm(sample.Form);
+                dialog.Show();
+                VideoSample.Find<ListBox>(dialog, "d_lbTracks").SelectedIndex = 2;
+                VideoSample.Find<Button>(dialog, "d_btnAddVideoOutput").PerformClick();
+                Assert.DoesNotContain(sample.Main.Controls.OfType<ListBox>().Single().Items.Cast<string>(), line => line.Contains(" shows "));
+                dialog.Close();
+            }
+        }
     }
 
     [Collection("WinForms")]
