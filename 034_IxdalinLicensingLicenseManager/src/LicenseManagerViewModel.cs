@@ -36,11 +36,22 @@ namespace Ixdalin.Licensing.LicenseManager
         #endregion //fields
 
         /// <summary>
-        /// Takes the activation manager of this computer and reads the licenses of its license source.
+        /// Hands the repository, its license source sub folder and the application tag to the activation
+        /// manager of this computer and to the feature service, then reads the licenses of that license source.
         /// </summary>
-        public LicenseManagerViewModel()
+        public LicenseManagerViewModel(string repositoryPath, string licenseSourceSubDir, string applicationTag)
         {
-            this.activationManager = ActivationManager.Instance;
+            this.RepositoryPath = repositoryPath;
+            this.LicenseSourceSubDir = licenseSourceSubDir;
+            this.ApplicationTag = applicationTag;
+            var manager = ActivationManager.Instance;
+            manager.RepositoryPath = repositoryPath;
+            manager.LicenseSource = licenseSourceSubDir;
+            manager.ApplicationTag = applicationTag;
+            SupportedFeatureService.Instance.RepositoryPath = repositoryPath;
+            SupportedFeatureService.Instance.LicenseSource = licenseSourceSubDir;
+            SupportedFeatureService.Instance.ApplicationTag = applicationTag;
+            this.activationManager = manager;
             CreateLicenseModels();
         }
 
@@ -385,7 +396,7 @@ namespace Ixdalin.Licensing.LicenseManager
                         SupportedFeatureService.Instance.LoadLicenseFiles();
                         CreateLicenseModels();
                     }
-                    BisLogger.Instance.WriteNormal("License imported: ");
+                    BisLogger.Instance.WriteNormal("License imported: {0}", licenseSource);
                 }
             }
             catch (Exception ex)

@@ -6,6 +6,7 @@ using Ixdalin.Licensing.LicenseBundleInfo;
 using Ixdalin.Licensing.Server;
 using Ixdalin.Licensing.Utility;
 using Xunit;
+using LicenseManagerViewModel = Ixdalin.Licensing.LicenseManager.LicenseManagerViewModel;
 
 namespace Tests.Licensing
 {
@@ -117,6 +118,19 @@ namespace Tests.Licensing
             var regular = new List<ActivationInfos> { new ActivationInfos("100", 1, Path.Combine(repo, "Licenses", "100"), 0) };
             Assert.Equal("BundleInvalid", Assert.ThrowsAny<Exception>(() => manager.Activate(madeUp, regular)).Message);
             Assert.Equal(before, Directory.GetFileSystemEntries(repo, "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void TheLicenseManagerListsTheSampleLicensesByKindWithNoneActivated()
+        {
+            var viewModel = new LicenseManagerViewModel(repo, "Licenses", Tag);
+            Assert.Equal(new[] { "100" }, viewModel.BaseLicenseList.Select(l => l.LicenseId));
+            Assert.Equal(new[] { "200" }, viewModel.OptionalLicenseList.Select(l => l.LicenseId));
+            Assert.Empty(viewModel.UpgradeLicenseList);
+            Assert.DoesNotContain(viewModel.BaseLicenseList.Union(viewModel.OptionalLicenseList), l => l.LicenseActivated);
+
+            // The settings reached the feature service, whose load stops at the machine token.
+            Assert.Throws<IndexOutOfRangeException>(() => SupportedFeatureService.Instance.LoadLicenseFiles());
         }
 
         [Fact]
