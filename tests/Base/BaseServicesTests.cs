@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Bis.Configuration;
@@ -101,6 +102,34 @@ namespace Tests.Base
             var platform = new Platform { Allowed = 7 };
             Assert.True(PlatformEvironmentServiceHelper.HasPermission(platform, (PageId)7));
             Assert.False(PlatformEvironmentServiceHelper.HasPermission(platform, (PageId)8));
+        }
+    }
+
+    public class WinConsoleTests
+    {
+        [Fact]
+        public void WorkerIsStartedAndCtrlCStopsIt()
+        {
+            // The worker runs in a child (csharp), which gets the SIGINT; its OnStart waits for OnStop.
+            var start = new ProcessStartInfo("csharp", "-r:" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBMain.exe"))
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+            };
+            using (Process child = Process.Start(start))
+            {
+                child.StandardInput.Write(@"class Worker : Zentavio.Core.IWorker {
+                    static System.Threading.ManualResetEvent stopped = new System.Threading.ManualResetEvent(false);
+                    public void Init() { System.Console.WriteLine(""Init""); }
+                    public void OnStart() { System.Console.WriteLine(""OnStart""); stopped.WaitOne(30000); }
+                    public void OnStop() { System.Console.WriteLine(""OnStop""); stopped.Set(); } }
+                    new Zentavio.Core.WinConsole(new Worker()).Run();");
+                child.StandardInput.Close();
+                Assert.Equal("Init", child.StandardOutput.ReadLine());
+                Assert.Equal("OnStart", child.StandardOutput.ReadLine());
+                Process.Start("kill", "-INT " + child.Id).WaitForExit();
+                Assert.Equal("OnStop", child.StandardOutput.ReadLine());
+                Assert.True(child.WaitForExit(30000));
+            }
         }
     }
 
