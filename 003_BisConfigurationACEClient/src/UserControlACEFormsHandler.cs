@@ -285,6 +285,7 @@ namespace Bis.Configuration.ACE.Client
      private void CreateComboBoxColumn()
      {
         this.comboboxColumn = new DataGridViewComboBoxColumn();
+        this.comboboxColumn.CellTemplate = new UserControlMultipleDialogReaders.ValueComboBoxCell();
         this.comboboxColumn.DataPropertyName = "Clientid";
         this.comboboxColumn.Name = "Client";
         this.comboboxColumn.DropDownWidth = 160;
@@ -769,6 +770,8 @@ namespace Bis.Configuration.ACE.Client
           if (foundRow.Length != 0)
           {
             outputValue[@"clientId"] = foundRow[0][@"clientId"].ToString();
+            // Mono raises no CurrentCellDirtyStateChanged: a client other than the stored one is a change.
+            this.m_bAnythingModified |= !Equals(outputValue[@"clientId", DataRowVersion.Original], outputValue[@"clientId"]);
           }
         }
         else if (outputValue != null)
@@ -789,6 +792,14 @@ namespace Bis.Configuration.ACE.Client
 
     private void dataGridViewBadgeForms_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
+      // Mono's combo box cell shows the client id; the client's name is shown instead.
+      DataRow[] client = this.dataGridViewBadgeForms.Columns[e.ColumnIndex].Name == @"Client" && e.Value != null
+        ? this.m_dtClients.Select(string.Format(@"CLIENTID = '{0}'", e.Value)) : new DataRow[0];
+      if (client.Length != 0)
+      {
+        e.Value = client[0][@"NAME"];
+        e.FormattingApplied = true;
+      }
       return;
     }
 

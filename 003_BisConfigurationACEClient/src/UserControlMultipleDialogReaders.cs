@@ -1,6 +1,7 @@
 namespace Bis.Configuration.ACE.Client
 {
     using System;
+    using System.ComponentModel;
     using System.Data;
     using System.Drawing;
     using System.Linq;
@@ -31,8 +32,8 @@ namespace Bis.Configuration.ACE.Client
         private readonly Button m_btnRemove = new Button { Text = "Remove", Image = Resources.Remove.ToBitmap(), ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Width = 90 };
         private readonly Label m_labMessage = new Label { AutoSize = true, ForeColor = Color.Red, Padding = new Padding(10, 6, 0, 0) };
         private readonly DataGridView m_grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, BackgroundColor = Color.White };
-        private readonly DataGridViewComboBoxColumn m_colWorkstation = new DataGridViewComboBoxColumn { HeaderText = "Workstation", DataPropertyName = "WorkstationId", DisplayMember = "Name", ValueMember = "WorkstationId", Width = 200 };
-        private readonly DataGridViewComboBoxColumn m_colReaderType = new DataGridViewComboBoxColumn { HeaderText = "Reader type", DataPropertyName = "ReaderTypeId", DisplayMember = "Name", ValueMember = "ReaderTypeId", Width = 200 };
+        private readonly DataGridViewComboBoxColumn m_colWorkstation = new DataGridViewComboBoxColumn { CellTemplate = new ValueComboBoxCell(), HeaderText = "Workstation", DataPropertyName = "WorkstationId", DisplayMember = "Name", ValueMember = "WorkstationId", Width = 200 };
+        private readonly DataGridViewComboBoxColumn m_colReaderType = new DataGridViewComboBoxColumn { CellTemplate = new ValueComboBoxCell(), HeaderText = "Reader type", DataPropertyName = "ReaderTypeId", DisplayMember = "Name", ValueMember = "ReaderTypeId", Width = 200 };
         private readonly DataGridViewTextBoxColumn m_colParameter = new DataGridViewTextBoxColumn { HeaderText = "Parameter", DataPropertyName = "Parameter", Width = 100 };
         private readonly DataGridViewCheckBoxColumn m_colWideRange = new DataGridViewCheckBoxColumn { HeaderText = Resources.STR_ISWIDERANGE, DataPropertyName = "IsWideRange", TrueValue = 1, FalseValue = 0, Width = 100 };
         private readonly bool m_viewOnly;
@@ -113,6 +114,8 @@ namespace Bis.Configuration.ACE.Client
                 m_readerTypes = Load("DialogReaderTypes", "Active <> 0", "Name");
                 m_workstations = Load("Workstations", "Active <> 0", "Name");
                 m_readers = new DataTable("DialogReaders");
+                // Mono's check box cell draws and toggles bool values only, not TrueValue and FalseValue.
+                m_readers.Columns.Add("IsWideRange", typeof(bool));
                 AceInterface.DBConnect.LoadTable(m_readers, "DialogReaders", "*", "");
 
                 m_colWorkstation.DataSource = m_workstations;
@@ -210,6 +213,7 @@ namespace Bis.Configuration.ACE.Client
             {
                 return;
             }
+            EndEdit();
             object cardTypeId = CardTypeId;
             string filter = cardTypeId == null ? "1 = 0" : "CardTypeId = " + cardTypeId;
             m_colReaderType.DataSource = new DataView(m_readerTypes, filter, "Name", DataViewRowState.CurrentRows);
@@ -275,8 +279,32 @@ namespace Bis.Configuration.ACE.Client
         {
             if (m_grid.DataSource != null)
             {
-                m_grid.EndEdit();
+                // An edit that can't be committed (a parameter that is no number) is dropped, so
+                // that no row is reloaded or swapped under it.
+                if (!m_grid.EndEdit())
+                {
+                    m_grid.CancelEdit();
+                }
                 BindingContext[m_grid.DataSource].EndCurrentEdit();
+            }
+        }
+
+        /// <summary>
+        /// A combo box cell that opens on its value and commits the ValueMember of the item picked,
+        /// as the framework's own does; Mono's opens on the first item and commits the text shown.
+        /// </summary>
+        internal class ValueComboBoxCell : DataGridViewComboBoxCell
+        {
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedValue = GetValue(rowIndex);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                ComboBox box = DataGridView.EditingControl as ComboBox;
+                return box?.SelectedValue ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
     }

@@ -103,6 +103,18 @@ namespace Tests.Ace
             Settle();
         }
 
+        /// <summary>
+        /// Opens the combo box cell and picks the item, as a user does; the pick is committed when
+        /// the grid ends the edit.
+        /// </summary>
+        public static void Pick(DataGridViewCell cell, string name)
+        {
+            Select(cell);
+            cell.DataGridView.BeginEdit(false);
+            ComboBox box = (ComboBox)cell.DataGridView.EditingControl;
+            box.SelectedIndex = box.FindStringExact(name);
+        }
+
         public static T Find<T>(Control page, string name) where T : Control
         {
             return (T)page.Controls.Find(name, true).Single();
@@ -150,7 +162,7 @@ namespace Tests.Ace
             timer.Start();
         }
 
-        private static IEnumerable<Control> All(Control parent)
+        public static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
@@ -252,6 +264,17 @@ namespace Tests.Ace
                 AcePageWindow.Find<Button>(page, "btnImport").PerformClick();
                 Assert.Equal("Visitor", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Filename"].Value);
                 Assert.Equal("FF0000D300000002", DatabaseSettings.Scalar(fixture.Database, "SELECT Clientid FROM BadgeForms WHERE Filename = @name", "Visitor"));
+
+                AcePageWindow.Pick(grid.Rows[0].Cells["Client"], "Head office");
+                // The Save button takes the focus from the grid, which ends the edit.
+                Button save = AcePageWindow.All(window.Host).OfType<Button>().Single(b => b.Text == "&Save");
+                save.Focus();
+                save.PerformClick();
+                Assert.Equal("FF0000D300000003", DatabaseSettings.Scalar(fixture.Database, "SELECT Clientid FROM BadgeForms WHERE Filename = @name", "Visitor"));
+                window.Host.Open(null);
+                page = window.Open("Badge forms");
+                grid = AcePageWindow.Find<DataGridView>(page, "dataGridViewBadgeForms");
+                Assert.Equal("Head office", grid.Rows[0].Cells["Client"].FormattedValue);
 
                 AcePageWindow.Select(grid.Rows[0].Cells["Filename"]);
                 AcePageWindow.Answer("Save", Path.Combine(folder, "Exported.htm"));
