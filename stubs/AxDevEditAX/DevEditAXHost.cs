@@ -91,12 +91,13 @@ namespace AxDevEditAXLib
 
         /// <summary>
         /// Every detector needs a device id and a display name, and no two share a device id; the
-        /// rows that break this show their error in the grid.
+        /// rows that break this show their error in the grid, and the first error is told in a
+        /// message box.
         /// </summary>
         public int Validate()
         {
             grid.EndEdit();
-            bool valid = true;
+            string error = null;
             HashSet<string> ids = new HashSet<string>();
             foreach (DataRow row in detectors.Rows)
             {
@@ -109,9 +110,13 @@ namespace AxDevEditAXLib
                     : ((string)row["DisplayName"]).Length == 0 ? "The display name is missing."
                     : !ids.Add(id) ? "Another detector has the device id " + id + "."
                     : "";
-                valid &= row.RowError.Length == 0;
+                error = error ?? (row.RowError.Length == 0 ? null : row.RowError);
             }
-            return valid ? 1 : 0;
+            if (error != null)
+            {
+                MessageBox.Show(this, error, "Devices", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            return error == null ? 1 : 0;
         }
 
         public int SaveModifiedData()

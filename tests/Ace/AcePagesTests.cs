@@ -300,10 +300,12 @@ namespace Tests.Ace
                 using (AcePageWindow window = new AcePageWindow("viewer"))
                 {
                     Assert.Null(window.Open("Badge forms"));
+                    Assert.Null(window.Open(OperatorsViewer.Item.Name));
 
                     Control page = window.Open("PIN code");
                     Assert.False(AcePageWindow.Find<TextBox>(page, "textBoxPinCodeTrials").Enabled);
                     Assert.False(AcePageWindow.Find<CheckBox>(page, "m_cbIDSPin").Enabled);
+                    Assert.False(AcePageWindow.All(window.Host).OfType<Button>().Single(b => b.Text == "&Save").Enabled);
                 }
             }
             finally

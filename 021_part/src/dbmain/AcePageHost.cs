@@ -216,7 +216,7 @@ namespace dbmain
         /// </summary>
         public bool Save()
         {
-            IActiveTransactionProtocol transaction = currentViewer as IActiveTransactionProtocol;
+            IActiveTransactionProtocol transaction = CanChange ? (IActiveTransactionProtocol)currentViewer : null;
             if (transaction == null)
             {
                 return true;
@@ -291,9 +291,18 @@ namespace dbmain
             pageArea.Controls.Add(message);
         }
 
+        /// <summary>
+        /// Whether the signed-in operator may change the open page: it saves, and the operator has
+        /// the update right to its app item.
+        /// </summary>
+        private bool CanChange
+        {
+            get { return currentViewer is IActiveTransactionProtocol && new UserAuthorizations(current.AppItem).IsUpdateAuthorized(); }
+        }
+
         private void EnableButtons()
         {
-            saveButton.Enabled = discardButton.Enabled = currentViewer is IActiveTransactionProtocol;
+            saveButton.Enabled = discardButton.Enabled = CanChange;
         }
     }
 

@@ -113,6 +113,11 @@ namespace dbmain
 
         public void Initialize(IConfigurationViewerHost host)
         {
+            UserAuthorizations rights = new UserAuthorizations(context.AppItemShortName);
+            if (!rights.IsAuthorized())
+            {
+                throw new ConfigurationViewerException(ConfigurationViewerException.ReasonOfFailure.UnauthorizedAccess);
+            }
             this.host = host;
             operatorPage = new UserControlACEOperator();
             apiPage = new UserControlACEOperatorAPI();
@@ -125,7 +130,6 @@ namespace dbmain
             }
             LoadOperators();
             SelectOperator(Operators.FirstOrDefault());
-            UserAuthorizations rights = new UserAuthorizations(context.AppItemShortName);
             addButton.Enabled = rights.IsInsertAuthorized();
             renameButton.Enabled = rights.IsUpdateAuthorized();
             removeButton.Enabled = rights.IsDeleteAuthorized();
