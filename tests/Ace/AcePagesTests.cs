@@ -299,8 +299,8 @@ namespace Tests.Ace
             {
                 using (AcePageWindow window = new AcePageWindow("viewer"))
                 {
-                    Assert.Null(window.Open("Badge forms"));
                     Assert.Null(window.Open(OperatorsViewer.Item.Name));
+                    Assert.Null(window.Open("Badge forms"));
 
                     Control page = window.Open("PIN code");
                     Assert.False(AcePageWindow.Find<TextBox>(page, "textBoxPinCodeTrials").Enabled);

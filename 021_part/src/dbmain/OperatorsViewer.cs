@@ -113,6 +113,7 @@ namespace dbmain
 
         public void Initialize(IConfigurationViewerHost host)
         {
+            ACEInterfaces.OperatorName = ((IAuthenticationInfoService)host.GetService(typeof(IAuthenticationInfoService))).Credentials.Id;
             UserAuthorizations rights = new UserAuthorizations(context.AppItemShortName);
             if (!rights.IsAuthorized())
             {
