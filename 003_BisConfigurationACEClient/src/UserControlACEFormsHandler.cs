@@ -793,13 +793,7 @@ namespace Bis.Configuration.ACE.Client
     private void dataGridViewBadgeForms_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
       // Mono's combo box cell shows the client id; the client's name is shown instead.
-      DataRow[] client = this.dataGridViewBadgeForms.Columns[e.ColumnIndex].Name == @"Client" && e.Value != null
-        ? this.m_dtClients.Select(string.Format(@"CLIENTID = '{0}'", e.Value)) : new DataRow[0];
-      if (client.Length != 0)
-      {
-        e.Value = client[0][@"NAME"];
-        e.FormattingApplied = true;
-      }
+      UserControlMultipleDialogReaders.ShowComboBoxNames(sender, e);
       return;
     }
 

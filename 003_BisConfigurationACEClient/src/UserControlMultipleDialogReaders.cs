@@ -78,7 +78,7 @@ namespace Bis.Configuration.ACE.Client
             m_btnAdd.Click += (s, e) => AddReader();
             m_btnRemove.Click += (s, e) => RemoveReader();
             m_grid.DataError += (s, e) => e.ThrowException = false;
-            m_grid.CellFormatting += OnCellFormatting;
+            m_grid.CellFormatting += ShowComboBoxNames;
         }
 
         protected ACEInterfaces AceInterface
@@ -260,17 +260,17 @@ namespace Bis.Configuration.ACE.Client
         }
 
         /// <summary>
-        /// Shows the names of the workstation and reader type, as Mono's combo box cells show the
-        /// stored id.
+        /// Shows the names (DisplayMember) of a grid's combo box cells, such as the workstation and
+        /// reader type, as Mono's combo box cells show the stored id.
         /// </summary>
-        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        internal static void ShowComboBoxNames(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            DataGridViewComboBoxColumn column = m_grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-            DataTable names = column == m_colWorkstation ? m_workstations : column == m_colReaderType ? m_readerTypes : null;
+            DataGridViewComboBoxColumn column = ((DataGridView)sender).Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            DataTable names = column?.DataSource as DataTable ?? (column?.DataSource as DataView)?.Table;
             DataRow named = names?.Rows.Cast<DataRow>().FirstOrDefault(x => Equals(x[column.ValueMember], e.Value));
             if (named != null)
             {
-                e.Value = named["Name"];
+                e.Value = named[column.DisplayMember];
                 e.FormattingApplied = true;
             }
         }
