@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Bis.Configuration;
+using Bis.Configuration.ACE.Client;
 using Bis.Configuration.ACE.Shared;
 using DatabaseInstallDll;
 using dbmain;
@@ -289,12 +291,19 @@ namespace Tests.Ace
             }
         }
 
+        /// <summary>
+        /// Forgets the rights of the operator signed in before: they stay cached while a page holds them.
+        /// </summary>
+        private static void ForgetRights()
+        {
+            UserControlACEOperator.s_Singleton = null;
+            typeof(UserAuthorizations).GetField("dtUserAuthorizations", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
         [Fact]
         public void APageIsRefusedWithoutRightsAndViewRightsDisableEditing()
         {
-            // The rights of the operator signed in before are cached until their last holder goes.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            ForgetRights();
             try
             {
                 using (AcePageWindow window = new AcePageWindow("viewer"))
@@ -307,11 +316,32 @@ namespace Tests.Ace
                     Assert.False(AcePageWindow.Find<CheckBox>(page, "m_cbIDSPin").Enabled);
                     Assert.False(AcePageWindow.All(window.Host).OfType<Button>().Single(b => b.Text == "&Save").Enabled);
                 }
+                ForgetRights();
+                using (AcePageWindow window = new AcePageWindow("admin"))
+                {
+                    window.Open(OperatorsViewer.Item.Name);
+                    OperatorsViewer operators = (OperatorsViewer)window.Host.CurrentViewer;
+                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "viewer")));
+                    OperatorTests.GiveProfile("Viewers");
+                    Assert.True(window.Host.Save());
+                }
+                ForgetRights();
+
+                // With the view right alone, a switch of operator answered with Yes writes nothing.
+                using (AcePageWindow window = new AcePageWindow("viewer"))
+                {
+                    Control page = window.Open(OperatorsViewer.Item.Name);
+                    OperatorsViewer operators = (OperatorsViewer)window.Host.CurrentViewer;
+                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "viewer")));
+                    AcePageWindow.Find<RadioButton>(page, "m_rbAllRights").Checked = true;
+                    AcePageWindow.Answer("Yes");
+                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "admin")));
+                    Assert.Equal(DBNull.Value, DatabaseSettings.Scalar(fixture.Database, "SELECT Parameters FROM Users WHERE LogonName = @name", "viewer"));
+                }
             }
             finally
             {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
+                ForgetRights();
             }
         }
     }

@@ -58,7 +58,7 @@ namespace Tests.Ace
             Assert.True(viewer.SelectOperator(viewer.Operators.Single(o => o.Account == account)));
         }
 
-        private static void GiveProfile(string profile)
+        internal static void GiveProfile(string profile)
         {
             UserControlACEOperator page = UserControlACEOperator.s_Singleton;
             Field<ListView>(page, "m_listViewAvailable").Items.Cast<ListViewItem>().Single(i => i.Text == profile).Selected = true;

@@ -315,7 +315,9 @@ namespace dbmain
             {
                 DiscardChanges();
             }
-            return answer == DialogResult.No || (answer == DialogResult.Yes && ValidateChanges() && SaveChanges());
+            // As the host's Save: without the update right to the page nothing is written.
+            return answer == DialogResult.No || (answer == DialogResult.Yes
+                && (!new UserAuthorizations(context.AppItemShortName).IsUpdateAuthorized() || ValidateChanges() && SaveChanges()));
         }
 
         private bool showing;
