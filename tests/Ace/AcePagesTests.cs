@@ -321,7 +321,7 @@ namespace Tests.Ace
                 {
                     window.Open(OperatorsViewer.Item.Name);
                     OperatorsViewer operators = (OperatorsViewer)window.Host.CurrentViewer;
-                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "viewer")));
+                    OperatorTests.Select(operators, "viewer");
                     OperatorTests.GiveProfile("Viewers");
                     Assert.True(window.Host.Save());
                 }
@@ -332,10 +332,10 @@ namespace Tests.Ace
                 {
                     Control page = window.Open(OperatorsViewer.Item.Name);
                     OperatorsViewer operators = (OperatorsViewer)window.Host.CurrentViewer;
-                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "viewer")));
+                    OperatorTests.Select(operators, "viewer");
                     AcePageWindow.Find<RadioButton>(page, "m_rbAllRights").Checked = true;
                     AcePageWindow.Answer("Yes");
-                    Assert.True(operators.SelectOperator(operators.Operators.Single(o => o.Account == "admin")));
+                    OperatorTests.Select(operators, "admin");
                     Assert.Equal(DBNull.Value, DatabaseSettings.Scalar(fixture.Database, "SELECT Parameters FROM Users WHERE LogonName = @name", "viewer"));
                 }
             }

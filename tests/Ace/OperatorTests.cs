@@ -53,7 +53,7 @@ namespace Tests.Ace
             return (UserControlACEOperatorAPI)viewer.Control.Controls.OfType<TabControl>().Single().TabPages[1].Controls[0];
         }
 
-        private static void Select(OperatorsViewer viewer, string account)
+        internal static void Select(OperatorsViewer viewer, string account)
         {
             Assert.True(viewer.SelectOperator(viewer.Operators.Single(o => o.Account == account)));
         }
