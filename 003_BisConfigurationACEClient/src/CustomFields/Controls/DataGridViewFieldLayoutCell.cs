@@ -189,6 +189,10 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Controls
 
          // Bitmap throws when drawBounds has zero or negative width or height, for example a tiny
          // cell after the inflations above.
+         if (drawBounds.Width <= 4 || drawBounds.Height <= 8)
+         {
+            return;
+         }
          using (System.Drawing.Bitmap displayImage = new System.Drawing.Bitmap(drawBounds.Width, drawBounds.Height))
          {
             // The control is drawn 4px narrower and 8px shorter than the bounds and is offset by
