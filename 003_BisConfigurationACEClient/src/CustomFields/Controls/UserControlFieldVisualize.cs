@@ -261,6 +261,8 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Controls
 				//don't paint the visual control, but visualize it !!
 				//this is the only way to write text in a control well visible in a higher controlbecause of continously flickering
 				Rectangle rect = m_visControl.Bounds;
+				// The full preview area starts at the original left edge, even once the control is narrowed.
+				rect = Rectangle.FromLTRB(m_labDescription.Left + m_labDescription.Width + 3, rect.Top, rect.Right, rect.Bottom);
 				//Down to the appropriate width
 				m_visControl.Left = rect.Left + rect.Width - 18;
 				// The real control is narrowed to its 18-pixel spin buttons. The text area to its
