@@ -34,8 +34,8 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Entities
 
             try
             {
-                // An exception in this block is only logged, leaving the object half filled;
-                // fields after the failing cast keep their defaults.
+                // An exception in this block is logged and passed on to the caller, so no half
+                // filled object is returned.
                 DatabaseId = (string)data["Id"];
                 Column = (short)data["XPos"];
                 Row = (short)data["YPos"];
@@ -112,6 +112,7 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Entities
             catch (Exception ex)
             {
                 m_logger.Error(ex.Message);
+                throw;
             }
         }
 
