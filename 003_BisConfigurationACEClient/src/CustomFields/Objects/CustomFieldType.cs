@@ -92,9 +92,10 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Objects
         {
             // This instance is not used; the clone comes from MemberwiseClone.
             CustomFieldType field = new CustomFieldType();
-            // MemberwiseClone copies references, so the clone shares the SelectableOptions list
-            // with the original.
+            // MemberwiseClone copies references, so the SelectableOptions list is copied
+            // separately for the clone.
             CustomFieldType cloneField = (CustomFieldType)this.MemberwiseClone();
+            cloneField.SelectableOptions = this.SelectableOptions == null ? null : new List<CustomFieldOptions>(this.SelectableOptions);
             // MemberwiseClone has already copied the delegate; this assignment leaves the value
             // unchanged.
             cloneField.WriteValueList = this.WriteValueList;                      // set the function handler again
