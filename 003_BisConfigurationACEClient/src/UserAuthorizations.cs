@@ -251,6 +251,7 @@ namespace Bis.Configuration.ACE.Client
 					string message = string.Format("An error occurred on checking user ({0}) authorization!", ACEInterfaces.OperatorName);
 					s_log.Error(message, exc);
 				}
+				dtUserAuthorizations = null;
 			}
 		} // End Initialize
 
