@@ -324,9 +324,9 @@ namespace Bis.Configuration.ACE.Client
             }
             catch
             {
-                // Any failure while reading or writing the row falls back to NoRights, with force
-                // on.
-                SetUserRights(EnumAPIAccessMode.NoRights);
+                // Any failure while reading or writing the row shows NoRights on the buttons,
+                // without writing the row again.
+                UpdateRadioButtons(EnumAPIAccessMode.NoRights);
             }
        }
         #endregion
