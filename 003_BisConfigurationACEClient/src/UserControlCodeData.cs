@@ -636,16 +636,16 @@ namespace Bis.Configuration.ACE.Client
             }
 
             // The packed value is two digits of version, two of country code and at least six of
-            // facility code. Example: 12, 34, 567890 gives 1234567890. A facility code longer than
-            // six digits makes the number longer, and the range check below rejects it once it
-            // exceeds 4294967295.
+            // facility code. Example: 12, 34, 567890 gives 1234567890. A field longer than its
+            // digit count would shift the fixed split on reload, so the range check below rejects it.
             var concatNumbers = tmpVersion + tmpCountryCode + tmpFacilityCode;
             _dataTable.Rows[0]["defaultcodedata"] = Convert.ToInt64(concatNumbers);
             var resultValueCodeData = Convert.ToInt64(_dataTable.Rows[0]["defaultcodedata"]);
             // The value is held as Int64 so anything above the 32-bit range can be caught here and
             // reported instead of overflowing. This check and the one below both run, so the
             // operator may see two messages.
-            if (resultValueCodeData > UInt32.MaxValue || resultValueCodeData < 0)
+            if (resultValueCodeData > UInt32.MaxValue || resultValueCodeData < 0 ||
+                tmpVersion.Length != 2 || tmpCountryCode.Length != 2 || tmpFacilityCode.Length != 6)
             {
                 MessageBox.Show(
                     string.Format(

@@ -217,6 +217,13 @@ namespace Tests.Ace
                 AcePageWindow.Answer("OK");
                 Assert.False(window.Host.Save());
                 Assert.Equal("499602d2", store.GetStringPar("CardData", "DefaultCodeData"));
+
+                // 0 34 1234567 fits 32 bits, but would be read back as 3, 41 and 234567.
+                AcePageWindow.Type(page, "textBoxVersion", "0");
+                AcePageWindow.Type(page, "textBoxCountryCode", "34");
+                AcePageWindow.Type(page, "textBoxFacilityCode", "1234567");
+                AcePageWindow.Answer("OK");
+                Assert.False(window.Host.Save());
                 window.Host.Discard();
                 Assert.Equal("12", AcePageWindow.Find<TextBox>(page, "textBoxVersion").Text);
             }
