@@ -16,6 +16,9 @@ namespace Zentavio.Core
 		// ------------------------------------------------------------
 		private static EventWaitHandle _mExitEvent = new EventWaitHandle(false, EventResetMode.AutoReset);
 
+		// Holds the registered handler so it stays reachable for as long as native code may call it.
+		private static Delegate _mCtrlHandler;
+
 		private readonly IWorker _worker;
 
 		#region Ctrl
@@ -69,6 +72,7 @@ namespace Zentavio.Core
 			_worker.Init();
 			HandlerRoutine hr;
 			hr = OnCtrlBreak;
+			_mCtrlHandler = hr;
 			SetConsoleCtrlHandler(hr, true);
 
 			GC.Collect();
