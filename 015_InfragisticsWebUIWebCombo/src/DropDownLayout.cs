@@ -780,11 +780,11 @@ namespace Infragistics.WebUI.WebCombo
 			}
 			set
 			{
-				// Accumulative is written as DownLevelXHTML and every other value as None. Reading
-				// it back gives the same combo value: Accumulative maps to DownLevelXHTML and back
-				// to Accumulative.
+				// Accumulative is written as the grid's Accumulative and every other value as None.
+				// Reading it back gives the same combo value: Accumulative maps to the grid's
+				// Accumulative and back to Accumulative.
 				if (value == ComboLoadOnDemandType.Accumulative)
-					this.rp.grid.DisplayLayout.XmlLoadOnDemandType = Infragistics.WebUI.UltraWebGrid.XmlLoadOnDemandType.DownLevelXHTML;
+					this.rp.grid.DisplayLayout.XmlLoadOnDemandType = Infragistics.WebUI.UltraWebGrid.XmlLoadOnDemandType.Accumulative;
 				else
 					this.rp.grid.DisplayLayout.XmlLoadOnDemandType = Infragistics.WebUI.UltraWebGrid.XmlLoadOnDemandType.None;
 			}

@@ -123,5 +123,5 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum RowSelectors { Yes }
 	public enum StationaryMargins { No }
 	public enum TableLayout { Auto }
-	public enum XmlLoadOnDemandType { None, DownLevelXHTML }
+	public enum XmlLoadOnDemandType { None, Accumulative }
 }

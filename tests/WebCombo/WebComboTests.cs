@@ -66,7 +66,7 @@ namespace Tests.WebCombo
             layout.ColHeadersVisible = ShowMarginInfo.No;
             layout.RowsRange = 20;
             layout.DropdownWidth = Unit.Pixel(400);
-            Assert.Equal(XmlLoadOnDemandType.DownLevelXHTML, grid.XmlLoadOnDemandType);
+            Assert.Equal(XmlLoadOnDemandType.Accumulative, grid.XmlLoadOnDemandType);
             Assert.Equal(ShowMarginInfo.No, grid.ColHeadersVisibleDefault);
             Assert.Equal(20, grid.RowsRange);
             Assert.Equal(Unit.Pixel(400), layout.DropdownWidth);
