@@ -105,15 +105,15 @@ namespace Infragistics.WebUI.WebCombo
 		/// </summary>
 		[LocalizedDescription("LD_ExpandEffects_P_ShadowColor")]
 		[NotifyParentProperty(true)]
-		[DefaultValue(typeof(Color), "LightGray")]
+		[DefaultValue(typeof(Color), "")]
 		public Color ShadowColor
 		{
 			get
 			{
 				object shadowColor = this.ViewState["ShadowColor"];
 
-				// With no stored value the getter returns LightGray.
-				if ( shadowColor == null ) return System.Drawing.Color.LightGray;
+				// With no stored value the getter returns an empty color, so no shadow is drawn.
+				if ( shadowColor == null ) return System.Drawing.Color.Empty;
 
 				return (Color)shadowColor;
 			}
