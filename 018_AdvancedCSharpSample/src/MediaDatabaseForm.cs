@@ -1316,7 +1316,8 @@ namespace AdvancedCSharpSample
 					// Only the continuous timeline raises the entered granularity. This keeps the
 					// span at no more than about 128 granularity steps. The "##" format rounds to
 					// whole seconds, so 28.125 would show as "28".
-					if( Int32.Parse(d_textTimelineGran.Text) < granularity )
+					int nGranularity;
+					if( !Int32.TryParse(d_textTimelineGran.Text, out nGranularity) || nGranularity < granularity )
 					{
 						d_textTimelineGran.Text = granularity.ToString("##");
 					}

@@ -148,6 +148,7 @@ namespace Tests.Video
                 VideoSample.Find<RadioButton>(sample.Form, "d_radioContinuousTimeline").Checked = true;
                 Button search = VideoSample.Find<Button>(sample.Form, "d_btnSearch");
                 TextBox result = VideoSample.Find<TextBox>(sample.Form, "d_resultText");
+                VideoSample.Find<TextBox>(sample.Form, "d_textTimelineGran").Text = "";
                 search.PerformClick();
                 VideoSample.Pump(() => result.Text.EndsWith("results complete"));
                 Assert.Equal("Stop Search", search.Text);
