@@ -71,6 +71,7 @@ namespace AdvancedCSharpSample
             d_groupBoxVideo.Enabled = m_parentForm.m_tracks.Count > 0;
             d_groupBoxTrack.Enabled = m_parentForm.m_tracks.Count > 0;
             d_groupBoxAudio.Enabled = m_parentForm.m_tracks.Count > 0;
+            d_groupBoxRestrict.Enabled = m_parentForm.m_tracks.Count > 0;
 
             // List all available tracks
             foreach (Ixdalin.VideoSDK.MediaDatabase.Track aTrack in m_parentForm.m_tracks)
@@ -680,6 +681,7 @@ namespace AdvancedCSharpSample
             this.d_checkProtectTrack.Size = new System.Drawing.Size(80, 16);
             this.d_checkProtectTrack.TabIndex = 3;
             this.d_checkProtectTrack.Text = "Occurance";
+            this.d_checkProtectTrack.CheckedChanged += new System.EventHandler(this.OnProtectTrackCheckedChanged);
             // 
             // d_progressBarProtectTrack
             // 

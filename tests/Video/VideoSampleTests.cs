@@ -262,6 +262,18 @@ namespace Tests.Video
         }
 
         [Fact]
+        public void WithoutTracksTheRestrictionIsDisabledAndTheOccurrenceFollowsItsBox()
+        {
+            using (VideoSample sample = new VideoSample())
+            using (SelectTrackForm dialog = new SelectTrackForm(sample.Form))
+            {
+                Assert.False(VideoSample.Find<GroupBox>(dialog, "d_groupBoxRestrict").Enabled);
+                VideoSample.Find<CheckBox>(dialog, "d_checkProtectTrack").Checked = true;
+                Assert.True(VideoSample.Find<NumericUpDown>(dialog, "d_numUpDownProtectTrack").Enabled);
+            }
+        }
+
+        [Fact]
         public void VideoOutputOfATrackWithoutVideoConnectsNothing()
         {
             using (VideoSample sample = new VideoSample())
