@@ -90,8 +90,6 @@ namespace Bis.Configuration.ACE.Client.CustomFields.Objects
         /// <returns>CustomFieldType</returns>
         public CustomFieldType Clone()
         {
-            // This instance is not used; the clone comes from MemberwiseClone.
-            CustomFieldType field = new CustomFieldType();
             // MemberwiseClone copies references, so the SelectableOptions list is copied
             // separately for the clone.
             CustomFieldType cloneField = (CustomFieldType)this.MemberwiseClone();
