@@ -7,11 +7,11 @@ namespace PasswordGeneration
   internal class PasswordGenerator
   {
     /// <summary>
-    /// The length o must be at least 4, because four positions are overwritten with the required
-    /// characters; a smaller o makes Take(4) return fewer positions and leaves some sets
+    /// The length must be at least 4, because four positions are overwritten with the required
+    /// characters; a smaller length makes Take(4) return fewer positions and leaves some sets
     /// unrepresented.
     /// </summary>
-    public string Generate(int o = 12)
+    public string Generate(int length = 12)
     {
       PasswordGenerator.RandomSource source = new PasswordGenerator.RandomSource();
       string password = string.Empty;
@@ -40,13 +40,13 @@ namespace PasswordGeneration
       try
       {
         byte[] single = null;
-        byte[] numArray = new byte[o];
+        byte[] numArray = new byte[length];
         // Rejection bound for the modulo below: bytes above limit are redrawn so that value %
-        // length favours no index. A pool longer than 256 characters needs no rejection.
+        // the pool's length favours no index. A pool longer than 256 characters needs no rejection.
         int limit = (int) byte.MaxValue - 256 % Math.Min(256, PasswordGenerator.GetLength((object) str5));
         PasswordGenerator.FillRandomBytes((object) cryptoServiceProvider, (object) numArray);
-        char[] chArray1 = new char[o];
-        for (int index = 0; index < o; ++index)
+        char[] chArray1 = new char[length];
+        for (int index = 0; index < length; ++index)
         {
           byte value = numArray[index];
           // Only a redrawn byte that is no greater than limit ends this loop.
@@ -67,8 +67,8 @@ namespace PasswordGeneration
           PasswordGenerator.DisposeObject((object) cryptoServiceProvider);
       }
 
-      int[] numArray1 = new int[o];
-      for (int index = 0; index < o; ++index)
+      int[] numArray1 = new int[length];
+      for (int index = 0; index < length; ++index)
         numArray1[index] = index;
       // Ordering the indices by random keys and taking the first four picks four distinct
       // positions, so no required character overwrites another.
