@@ -195,6 +195,7 @@ namespace Bis.Configuration.ACE.Client
     #endregion
 
     private BindingSource bindingSource = new BindingSource();
+    private string m_sPreviewForm;
 
     #region IBisPlugin
 
@@ -570,7 +571,8 @@ namespace Bis.Configuration.ACE.Client
     private void btnPreview_Click(object sender, EventArgs e)
     {
       this.dataGridViewBadgeForms.EndEdit();
-      this.webBrowser1.AllowNavigation = false;
+      // The blank page is allowed to load; navigation is turned off again once it has loaded.
+      this.webBrowser1.AllowNavigation = true;
       this.webBrowser1.AllowWebBrowserDrop = false;
       this.HideNoneBrowserControls();
       this.btnClose.Show();
@@ -588,10 +590,9 @@ namespace Bis.Configuration.ACE.Client
           }
           if (row != null)
           {
-            // Navigating to about:blank gives the browser a document for Document.Write. The bytes
-            // are decoded by StreamReader, which defaults to UTF-8 unless a byte-order mark says
-            // otherwise.
-            this.webBrowser1.Navigate("about:blank");
+            // Navigating to about:blank gives the browser a document, and the form is written to it
+            // when that has loaded, as navigation is asynchronous. The bytes are decoded by
+            // StreamReader, which defaults to UTF-8 unless a byte-order mark says otherwise.
             var bytes = (byte[])row["Form"];
             using (var stream = new MemoryStream(bytes.Length))
             {
@@ -599,7 +600,8 @@ namespace Bis.Configuration.ACE.Client
               stream.Position = 0;
               using (StreamReader reader = new StreamReader(stream))
               {
-                this.webBrowser1.Document.Write(reader.ReadToEnd());
+                this.m_sPreviewForm = reader.ReadToEnd();
+                this.webBrowser1.Navigate("about:blank");
                 this.webBrowser1.Show();
               }
             }
@@ -613,6 +615,12 @@ namespace Bis.Configuration.ACE.Client
     }
     private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
     {
+      this.webBrowser1.AllowNavigation = false;
+      if (this.m_sPreviewForm != null)
+      {
+        this.webBrowser1.Document.Write(this.m_sPreviewForm);
+        this.m_sPreviewForm = null;
+      }
     }
 
     private void btnClose_Click(object sender, EventArgs e)
@@ -625,8 +633,8 @@ namespace Bis.Configuration.ACE.Client
       }
       this.webBrowser1.Hide();
       // The previewed page is cleared before hiding so the next preview starts from an empty
-      // document.
-      this.webBrowser1.Document.OpenNew(true);
+      // document; there is none yet while the blank page is still loading.
+      this.webBrowser1.Document?.OpenNew(true);
       this.webBrowser1.Navigate("about:blank");
       this.btnClose.Hide();
       this.ShowNoneBrowserControls();
@@ -710,9 +718,9 @@ namespace Bis.Configuration.ACE.Client
         this.SetDefaultFormsPath(Path.GetDirectoryName(saveFileDialog.FileName.ToString()));
         DataGridViewRow row = this.dataGridViewBadgeForms.CurrentRow;
 
-          // The grid row index is used as the position in m_dtBadgeForms, so this relies on the
-          // grid showing the table rows in their original order.
-          byte[] output = (byte[])this.m_dtBadgeForms.Rows[row.Index]["Form"];
+          // The form is read from the row bound to the grid row, which stays right when the grid is
+          // sorted.
+          byte[] output = (byte[])((DataRowView)row.DataBoundItem).Row["Form"];
 
           Stream headerStream = null;
         if ((headerStream = saveFileDialog.OpenFile()) != null)

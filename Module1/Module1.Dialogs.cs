@@ -1924,7 +1924,7 @@ internal partial class Module1
                             uint size = *__pexit_list_size;
                             *__pexit_list_size = size + (512u < size ? 512u : size);
                         } catch (OutOfMemoryException) {
-                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
                             end = (delegate*<void>*)((byte*)grown.ToPointer() + ((byte*)end - (byte*)begin));
                             begin = (delegate*<void>*)grown.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 4;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -295,6 +296,22 @@ namespace Tests.Ace
                 AcePageWindow.Find<Button>(page, "btnDel").PerformClick();
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(0L, DatabaseSettings.Scalar(fixture.Database, "SELECT COUNT(*) FROM BadgeForms"));
+
+                // Sorted so that the table's first form is shown last: the shown row's form is exported.
+                string agenda = Path.Combine(folder, "Agenda.htm");
+                File.WriteAllText(agenda, "<html><body>Agenda</body></html>");
+                File.Delete(Path.Combine(folder, "Sorted.htm"));
+                foreach (string form in new[] { file, agenda })
+                {
+                    AcePageWindow.Answer("Open", form);
+                    AcePageWindow.Find<Button>(page, "btnImport").PerformClick();
+                }
+                bool visitorFirst = "Visitor".Equals(grid.Rows[0].Cells["Filename"].Value);
+                grid.Sort(grid.Columns["Filename"], visitorFirst ? ListSortDirection.Ascending : ListSortDirection.Descending);
+                AcePageWindow.Select(grid.Rows[0].Cells["Filename"]);
+                AcePageWindow.Answer("Save", Path.Combine(folder, "Sorted.htm"));
+                AcePageWindow.Find<Button>(page, "btnExport").PerformClick();
+                Assert.Equal(File.ReadAllText(visitorFirst ? agenda : file), File.ReadAllText(Path.Combine(folder, "Sorted.htm")));
             }
         }
 
